@@ -1,0 +1,7 @@
+namespace FAPServerAdminModule.Events
+{
+    using Microsoft.Practices.Prism.PubSubEvents;
+    using FAPServerAdmin.Common.ViewModels;
+
+    internal class CancelEvent : PubSubEvent<ViewModel> { }
+}

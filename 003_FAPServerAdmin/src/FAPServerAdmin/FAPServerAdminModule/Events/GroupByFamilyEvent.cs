@@ -1,0 +1,6 @@
+namespace FAPServerAdminModule.Events
+{
+    using Microsoft.Practices.Prism.PubSubEvents;
+
+    public class GroupByFamilyEvent : PubSubEvent<bool> { }
+}

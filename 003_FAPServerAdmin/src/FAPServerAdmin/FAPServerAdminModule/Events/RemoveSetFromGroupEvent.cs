@@ -1,0 +1,9 @@
+namespace FAPServerAdminModule.Events
+{
+    using System;
+    using cayenne.fapserver;
+    using Microsoft.Practices.Prism.PubSubEvents;
+
+    [CLSCompliant(false)]
+    public class RemoveSetFromGroupEvent : PubSubEvent<FASet> { }
+}

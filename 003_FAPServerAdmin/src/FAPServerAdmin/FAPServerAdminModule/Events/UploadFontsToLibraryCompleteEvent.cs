@@ -1,0 +1,7 @@
+namespace FAPServerAdminModule.Events
+{
+    using Microsoft.Practices.Prism.PubSubEvents;
+    using DataContextInterfaces;
+
+    public class UploadFontsToLibraryCompleteEvent : PubSubEvent<IEntity> { }
+}

@@ -1,0 +1,35 @@
+namespace FAPServerAdminModule.Configuration
+{
+    using System.Configuration;
+    using cayenne;
+    using log4net;
+
+    /// <summary>
+    /// Class defines the server configuration added to the application configuration file.
+    /// The configuration file contains a list of available servers to try to connect to.
+    /// </summary>
+    public class ServerSection : ConfigurationSection
+    {
+        [ConfigurationProperty("servers", IsDefaultCollection = false)]
+        public ServerCollection Servers
+        {
+            get
+            {
+                ServerCollection serverCollection = (ServerCollection)base["servers"];
+                return serverCollection;
+            }
+        }
+
+        protected override void DeserializeSection(System.Xml.XmlReader reader)
+        {
+            base.DeserializeSection(reader);
+        }
+
+        protected override string SerializeSection(ConfigurationElement parentElement,
+            string name, ConfigurationSaveMode saveMode)
+        {
+            string str = base.SerializeSection(parentElement, name, saveMode);
+            return str;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using Microsoft.Practices.Prism.PubSubEvents;
+
+namespace FAPServerAdminModule.Events
+{
+    public class SourceSelectedEvent : PubSubEvent<object>
+    {
+    }
+}
