@@ -12,7 +12,7 @@ namespace dradetec.foundation
         static Object _current = null;
 
         static Dictionary<string, Type> _classes = new Dictionary<string, Type>();
-        static string[] searchPath = new string[] {"dradetec", "dradetec.xml", "dradetec.foundation", "fap.server.super_eos", "fap.server.eos"};
+        static string[] searchPath = new string[] {"dradetec", "dradetec.xml", "dradetec.foundation", "dradetec.eof", "cayenne.fapserver", "fap.server.super_eos", "fap.server.eos"};
         public static bool setValueForKey(Object receiver, Object aValue, string aKey)
         {
             bool result = false;
