@@ -4,6 +4,7 @@ using System.Xml;
 using System.Text;
 using System.Reflection;
 using dradetec.foundation;
+using dradetec.eof;
 using log4net;
 
 namespace dradetec.xml
@@ -66,6 +67,10 @@ namespace dradetec.xml
                 {
                     result.setValueForKey(decodeElement((XmlElement)child), child.Name);
                 }
+            }
+            if(result is IDDEOBase)
+            {
+                ((IDDEOBase)result).IsDirty = false;
             }
             return result;
         }
