@@ -21,10 +21,10 @@ namespace FAPServerAdmin.Tests
             return server;
         }
 
-        public static FAServerDataContext LoggedIn()
+        public static FAServerDataContext LoggedIn(string user = "admin", string password = "admin")
         {
             FAServerDataContext context = new FAServerDataContext(Server.Address);
-            context.registerAndLogin("admin", "admin", null, false);
+            context.registerAndLogin(user, password, null, false);
             return context;
         }
 
