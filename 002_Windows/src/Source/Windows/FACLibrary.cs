@@ -143,7 +143,7 @@ namespace FAPLibrarian
         {
             DateTime   start = DateTime.Now;
             int        count = loadedFontFiles.count();
-            string     fontDir = DRADETECUtil.applicationTempFontsDir(gid)+"\\";
+            string     fontDir = DRADETECUtil.applicationTempFontsDir(gid);
 
             logger.Info("writing \""+loadedFontFiles.count()+"\" bytes to \"" + fontDir + "\"");
 
