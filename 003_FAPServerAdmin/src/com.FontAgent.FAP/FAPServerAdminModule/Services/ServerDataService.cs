@@ -61,8 +61,8 @@ namespace FAPServerAdminModule.Services
             {
                 FAPServerAdmin.Common.Models.Server cloud = new FAPServerAdmin.Common.Models.Server();
 
-                cloud.DisplayName = FAPServerAdminModule.Properties.Settings.Default.InsiderCloudServer;
-                cloud.ServerIP = FAPServerAdminModule.Properties.Settings.Default.InsiderCloudServer;
+                cloud.DisplayName = global::FAPServerAdminModule.Properties.Settings.Default.InsiderCloudServer;
+                cloud.ServerIP = global::FAPServerAdminModule.Properties.Settings.Default.InsiderCloudServer;
                 cloud.CloudServerId = string.Empty;
                 cloud.ServerType = FAPServerAdmin.Common.Models.ServerType.Cloud;
 

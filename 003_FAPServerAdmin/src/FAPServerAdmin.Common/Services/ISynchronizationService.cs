@@ -1,0 +1,10 @@
+using FAPServerAdmin.Common.Models;
+
+namespace FAPServerAdmin.Common.Services
+{
+    public interface ISynchronizationService
+    {
+        void SynchronizeNow(Server server);
+        void Close();
+    }
+}

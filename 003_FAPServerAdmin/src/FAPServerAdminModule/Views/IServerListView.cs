@@ -1,0 +1,7 @@
+namespace FAPServerAdminModule.Views
+{
+    /// <summary>the source list of servers</summary>
+    public interface IServerListView
+    {
+    }
+}
