@@ -1,6 +1,9 @@
 using FAPServerAdminModule.ViewModels;
+using Microsoft.Practices.Prism.Regions;
+using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using cayenne.fapserver;
 
 namespace FAPServerAdminModule.Views
 {
@@ -10,6 +13,8 @@ namespace FAPServerAdminModule.Views
         {
             InitializeComponent();
             DataContext = viewModel;
+            DependencyPropertyDescriptor.FromProperty(RegionManager.RegionContextProperty, GetType()).AddValueChanged(this,
+                (sender, e) => viewModel.Group = RegionManager.GetRegionContext(this) as FAGroup);
         }
 
         private void OnPermissionClick(object sender, RoutedEventArgs e)

@@ -1,4 +1,7 @@
+using DataContextInterfaces;
 using FAPServerAdminModule.ViewModels;
+using Microsoft.Practices.Prism.Regions;
+using System.ComponentModel;
 using System.Windows.Controls;
 
 namespace FAPServerAdminModule.Views
@@ -9,6 +12,8 @@ namespace FAPServerAdminModule.Views
         {
             InitializeComponent();
             DataContext = viewModel;
+            DependencyPropertyDescriptor.FromProperty(RegionManager.RegionContextProperty, GetType()).AddValueChanged(this,
+                (sender, e) => viewModel.Library = RegionManager.GetRegionContext(this) as ILibrary);
         }
     }
 }

@@ -1,5 +1,8 @@
 using FAPServerAdminModule.ViewModels;
+using Microsoft.Practices.Prism.Regions;
+using System.ComponentModel;
 using System.Windows.Controls;
+using cayenne.fapserver;
 
 namespace FAPServerAdminModule.Views
 {
@@ -9,6 +12,8 @@ namespace FAPServerAdminModule.Views
         {
             InitializeComponent();
             DataContext = viewModel;
+            DependencyPropertyDescriptor.FromProperty(RegionManager.RegionContextProperty, GetType()).AddValueChanged(this,
+                (sender, e) => viewModel.User = RegionManager.GetRegionContext(this) as FAUser);
         }
     }
 }
