@@ -36,6 +36,7 @@ namespace FAPLibrarian
         {
             if (connection == null)
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(databasePath)));
                 connection = new SqliteConnection("Data Source=" + databasePath);
                 connection.Open();
                 execute("CREATE TABLE IF NOT EXISTS libraries (gid TEXT PRIMARY KEY, name TEXT, libraryPath TEXT, flags INTEGER DEFAULT 0, fromServer INTEGER DEFAULT 0, created TEXT);" +

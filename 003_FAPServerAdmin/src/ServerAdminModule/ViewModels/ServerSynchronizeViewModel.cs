@@ -67,6 +67,7 @@ namespace FAPServerAdminModule.ViewModels
             this.regionManager = regionManager;
             this.eventAggregator = eventAggregator;
             SynchronizeCommand = new DelegateCommand<Server>(Synchronize);
+            this.eventAggregator.GetEvent<ServerConnectedEvent>().Subscribe(ServerConnected, true);
         }
         #endregion
 
