@@ -36,6 +36,17 @@ namespace FAPServerAdmin.Tests
         }
 
         [Fact]
+        public void UnreachableServerGivesNoResult()
+        {
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            Assert.Null(new FAServerDataContext("127.0.0.1:" + port).registerAndLogin("admin", "admin", null, false));
+        }
+
+        [Fact]
         public void ListsComeSortedByDisplayName()
         {
             string tag = Guid.NewGuid().ToString();
