@@ -1,9 +1,10 @@
 // Stand-in for the FontAgent Pro server: answers every selector of the client protocol from FAPServerStore,
-// reading requests and writing answers with the project's own IDDXML coder. Listens on 127.0.0.1 only.
+// reading requests and writing answers with the project's own IDDXML coder. Listens on 127.0.0.1 only, with plain sockets, so it needs no URL reservation.
 using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.IO.Compression;
@@ -26,7 +27,7 @@ namespace FAPServer
             "completeLongTransaction:objectURL:", "addFonts:objectURL:", "uploadBytes:", "addBase64FileBytes:objectURL:",
             "addFontFiles:objectURL:", "activateFont:", "deactivateFont:" };
 
-        private readonly HttpListener listener = new HttpListener();
+        private readonly TcpListener listener;
         private readonly HashSet<string> loggedIn = new HashSet<string>();
 
         public FAPServerStore Store { get; } = new FAPServerStore();
@@ -36,7 +37,7 @@ namespace FAPServer
         public FAPServer(int port, string user, string password)
         {
             Address = "127.0.0.1:" + port;
-            listener.Prefixes.Add("http://" + Address + "/");
+            listener = new TcpListener(IPAddress.Loopback, port);
             IDDEOBase admin = Store.insert(new FAUser { recordName = user, password = password, realName = "Administrator" });
             for(int i = 0; i < permissionCatalogue.Length; i++)
             {
@@ -54,40 +55,59 @@ namespace FAPServer
 
         public void Stop()
         {
-            listener.Close();
+            listener.Stop();
         }
 
+        /// <summary>one HTTP POST a connection: the request's IDDXML in, the answer's IDDXML out</summary>
         private void serve()
         {
-            while(listener.IsListening)
+            while(true)
             {
-                HttpListenerContext context;
+                TcpClient client;
                 try
                 {
-                    context = listener.GetContext();
+                    client = listener.AcceptTcpClient();
                 }
                 catch(Exception)
                 {
                     return;
                 }
-                string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                Object answer;
-                lock(Store)
+                using(client)
+                using(NetworkStream stream = client.GetStream())
                 {
-                    try
+                    string headers = "";
+                    while(!headers.EndsWith("\r\n\r\n"))
                     {
-                        answer = answerRequest((DRADETECDictionary)DRADETECDecoder.decodeRootObjectFromXML(body));
+                        int b = stream.ReadByte();
+                        if(b < 0)
+                        {
+                            break;
+                        }
+                        headers += (char)b;
                     }
-                    catch(Exception e)
+                    string length = headers.Split("\r\n").Where(h => h.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase)).Select(h => h.Substring(15).Trim()).FirstOrDefault();
+                    if(headers.IndexOf("100-continue", StringComparison.OrdinalIgnoreCase) >= 0)
                     {
-                        answer = exception("ServerError", e.Message);
+                        stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
                     }
+                    byte[] body = new byte[int.Parse(length ?? "0")];
+                    stream.ReadExactly(body);
+                    Object answer;
+                    lock(Store)
+                    {
+                        try
+                        {
+                            answer = answerRequest((DRADETECDictionary)DRADETECDecoder.decodeRootObjectFromBytes(body));
+                        }
+                        catch(Exception e)
+                        {
+                            answer = exception("ServerError", e.Message);
+                        }
+                    }
+                    byte[] bytes = Encoding.UTF8.GetBytes(DRADETECEncoder.encodeRootObject(answer).ToString());
+                    stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: " + bytes.Length + "\r\nConnection: close\r\n\r\n"));
+                    stream.Write(bytes);
                 }
-                byte[] bytes = Encoding.UTF8.GetBytes(DRADETECEncoder.encodeRootObject(answer).ToString());
-                context.Response.ContentType = "text/xml; charset=utf-8";
-                context.Response.ContentLength64 = bytes.Length;
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
             }
         }
 
