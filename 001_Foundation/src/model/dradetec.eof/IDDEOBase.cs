@@ -104,7 +104,7 @@ namespace dradetec.eof
                 takeStoredValueForIndex(aValue is DRADETECString ? ((DRADETECString)aValue).value()
                     : aValue is DRADETECNumber ? ((DRADETECNumber)aValue).value() : aValue, index);
             }
-            else if(setter != null && (aValue == null || aValue is DRADETECArray))
+            else if(setter != null && aValue is DRADETECArray)
             {
                 setter.Invoke(this, new Object[] { aValue });
             }
