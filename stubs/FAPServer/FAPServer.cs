@@ -31,7 +31,7 @@ namespace FAPServer
         private readonly HashSet<string> loggedIn = new HashSet<string>();
 
         public FAPServerStore Store { get; } = new FAPServerStore();
-        public string BuildNumber { get; set; } = "5044";
+        private const string buildNumber = "5044";
         public string Address { get; }
 
         public FAPServer(int port, string user, string password)
@@ -51,11 +51,6 @@ namespace FAPServer
         {
             listener.Start();
             new Thread(serve) { IsBackground = true }.Start();
-        }
-
-        public void Stop()
-        {
-            listener.Stop();
         }
 
         /// <summary>one HTTP POST a connection: the request's IDDXML in, the answer's IDDXML out</summary>
@@ -154,11 +149,11 @@ namespace FAPServer
                 case "versionInfo":
                     DRADETECDictionary version = new DRADETECDictionary();
                     version.setValueForKey(new DRADETECString("5.0"), "version");
-                    version.setValueForKey(new DRADETECString(BuildNumber), "buildNumber");
+                    version.setValueForKey(new DRADETECString(buildNumber), "buildNumber");
                     return version;
                 case "generalClientSettings:":
                     DRADETECDictionary settings = new DRADETECDictionary();
-                    settings.setValueForKey(new DRADETECString(BuildNumber), "buildNumber");
+                    settings.setValueForKey(new DRADETECString(buildNumber), "buildNumber");
                     return settings;
                 case "loginUser:password:host:":
                 case "loginFontPreview:password:":

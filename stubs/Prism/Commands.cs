@@ -10,7 +10,11 @@ namespace Microsoft.Practices.Prism.Commands
         private readonly Action execute;
         private readonly Func<bool> canExecute;
 
-        public event EventHandler CanExecuteChanged;
+        public event EventHandler CanExecuteChanged
+        {
+            add { CommandManager.RequerySuggested += value; }
+            remove { CommandManager.RequerySuggested -= value; }
+        }
 
         public DelegateCommand(Action execute, Func<bool> canExecute = null)
         {
@@ -27,11 +31,6 @@ namespace Microsoft.Practices.Prism.Commands
         {
             execute();
         }
-
-        public void RaiseCanExecuteChanged()
-        {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-        }
     }
 
     /// <summary>a command whose parameter is converted to T; a XAML string parameter goes through T's type converter</summary>
@@ -40,7 +39,11 @@ namespace Microsoft.Practices.Prism.Commands
         private readonly Action<T> execute;
         private readonly Func<T, bool> canExecute;
 
-        public event EventHandler CanExecuteChanged;
+        public event EventHandler CanExecuteChanged
+        {
+            add { CommandManager.RequerySuggested += value; }
+            remove { CommandManager.RequerySuggested -= value; }
+        }
 
         public DelegateCommand(Action<T> execute, Func<T, bool> canExecute = null)
         {
@@ -65,11 +68,6 @@ namespace Microsoft.Practices.Prism.Commands
         public void Execute(object parameter)
         {
             execute(convert(parameter));
-        }
-
-        public void RaiseCanExecuteChanged()
-        {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -8,8 +8,7 @@ namespace Microsoft.Practices.Prism.PubSubEvents
     public enum ThreadOption
     {
         PublisherThread,
-        UIThread,
-        BackgroundThread
+        UIThread
     }
 
     public interface IEventAggregator
@@ -64,11 +63,6 @@ namespace Microsoft.Practices.Prism.PubSubEvents
             Subscribe(action, ThreadOption.PublisherThread, keepSubscriberReferenceAlive, null);
         }
 
-        public void Subscribe(Action<TPayload> action, ThreadOption threadOption)
-        {
-            Subscribe(action, threadOption, false, null);
-        }
-
         public void Subscribe(Action<TPayload> action, ThreadOption threadOption, bool keepSubscriberReferenceAlive)
         {
             Subscribe(action, threadOption, keepSubscriberReferenceAlive, null);
@@ -107,10 +101,6 @@ namespace Microsoft.Practices.Prism.PubSubEvents
                 if (s.ThreadOption == ThreadOption.UIThread && UIContext != null && SynchronizationContext.Current != UIContext)
                 {
                     UIContext.Post(state => action(payload), null);
-                }
-                else if (s.ThreadOption == ThreadOption.BackgroundThread)
-                {
-                    ThreadPool.QueueUserWorkItem(state => action(payload));
                 }
                 else
                 {

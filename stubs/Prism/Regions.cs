@@ -43,7 +43,6 @@ namespace Microsoft.Practices.Prism.Regions
 
     public interface IRegion
     {
-        string Name { get; }
         object Context { get; set; }
         IEnumerable<object> Views { get; }
         IEnumerable<object> ActiveViews { get; }
@@ -73,13 +72,6 @@ namespace Microsoft.Practices.Prism.Regions
         private readonly List<object> activeViews = new List<object>();
         private object context;
         private FrameworkElement host;
-
-        public Region(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
 
         public object Context
         {
@@ -230,7 +222,7 @@ namespace Microsoft.Practices.Prism.Regions
             Region result;
             if (!regions.TryGetValue(name, out result))
             {
-                result = new Region(name);
+                result = new Region();
                 regions[name] = result;
             }
             return result;

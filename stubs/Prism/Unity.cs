@@ -10,7 +10,6 @@ namespace Microsoft.Practices.Unity
         IUnityContainer RegisterType<TFrom, TTo>() where TTo : TFrom;
         IUnityContainer RegisterInstance<T>(T instance);
         T Resolve<T>();
-        object Resolve(Type type);
     }
 
     public class UnityContainer : IUnityContainer, Microsoft.Practices.ServiceLocation.IServiceLocator
@@ -37,11 +36,6 @@ namespace Microsoft.Practices.Unity
         public T Resolve<T>()
         {
             return container.Resolve<T>();
-        }
-
-        public object Resolve(Type type)
-        {
-            return container.Resolve(type);
         }
 
         public T GetInstance<T>()
