@@ -101,8 +101,8 @@ namespace FAPServerAdminModule.ViewModels
 			localserver.AutoLogin = FapProperties.Instance.AutoLogin;
 			localserver.IsSelected = true;
 
-			Models.Servers fakeServers = new Models.Servers();
-			fakeServers.Add(localserver);
+			Models.Servers fakeServers = dataService.Load();
+			dataService.AddServer(localserver);
 
 			this.Servers = CollectionViewSource.GetDefaultView(fakeServers) as ICollectionView;
 			ObservableCollection<Server> serverList = this.Servers.SourceCollection as ObservableCollection<Server>;
@@ -196,7 +196,7 @@ namespace FAPServerAdminModule.ViewModels
 			var selectedServers = from Server serv in serverList
 								  where serv.IsSelected == true
 								  select serv;
-			Server server = selectedServers.First();
+			Server server = selectedServers.FirstOrDefault();
 
 			if (server != null)
 			{

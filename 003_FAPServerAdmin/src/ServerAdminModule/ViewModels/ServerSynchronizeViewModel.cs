@@ -74,7 +74,7 @@ namespace FAPServerAdminModule.ViewModels
         #region -- Private Methods --
         private void ServerConnected(Server server)
         {
-            if (server.AutoLogin)
+            if (server.AutoLogin && server.Connected)
             {
                 this.Synchronize(server);
             }
