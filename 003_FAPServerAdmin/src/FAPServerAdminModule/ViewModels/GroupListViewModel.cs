@@ -111,7 +111,7 @@ namespace FAPServerAdminModule.ViewModels
                     var groupModel = Collection.SourceCollection as Groups;
                     var existing = groupModel.Single(g => g.Gid == task.Result.Gid);
                     int x = groupModel.IndexOf(existing);
-                    groupModel[x] = existing;
+                    groupModel[x] = group;
                     Collection.Refresh();
 
                     Connect();
@@ -134,6 +134,7 @@ namespace FAPServerAdminModule.ViewModels
             }
             else
             {
+                (Collection.CurrentItem as IEntity).IsDirty = false;
                 context.DeleteObject(Collection.CurrentItem as IEntity);
                 groups.Remove(Collection.CurrentItem as IGroup);
             }

@@ -35,8 +35,6 @@ namespace FAPServerAdminModule.ViewModels
             : base(regionManager, eventAggregator)
         {
             this.dataService = dataService;
-
-            this.eventAggregator.GetEvent<AddUserEvent>().Subscribe(OnAdd, true);
         }
 
         protected override void Connect()
@@ -82,10 +80,18 @@ namespace FAPServerAdminModule.ViewModels
                     Collection.SortDescriptions.Add(new SortDescription("DisplayName", ListSortDirection.Ascending));
 
                     Connect();
+
+                    this.eventAggregator.GetEvent<AddUserEvent>().Subscribe(OnAdd, true);
                     
                     eventAggregator.GetEvent<UserSelectedEvent>().Publish(Collection.CurrentItem as IEntity);
                 }, TaskScheduler.FromCurrentSynchronizationContext()
             );
+        }
+
+        protected override void Deactivate()
+        {
+            base.Deactivate();
+            eventAggregator.GetEvent<AddUserEvent>().Unsubscribe(OnAdd);
         }
 
         protected void Collection_CurrentChanged(object sender, EventArgs args)
@@ -148,6 +154,7 @@ namespace FAPServerAdminModule.ViewModels
             }
             else
             {
+                (Collection.CurrentItem as IEntity).IsDirty = false;
                 context.DeleteObject(Collection.CurrentItem as IEntity);
                 users.Remove(Collection.CurrentItem as IUser);
             }

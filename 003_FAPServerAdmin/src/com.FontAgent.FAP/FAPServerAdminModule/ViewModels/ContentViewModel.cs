@@ -64,6 +64,8 @@ namespace FAPServerAdminModule.ViewModels
         protected override void Deactivate()
         {
             this.Disconnect();
+            this.eventAggregator.GetEvent<SaveEvent>().Unsubscribe(this.OnSave);
+            this.eventAggregator.GetEvent<RevertEvent>().Unsubscribe(this.OnRevert);
         }
 
         protected virtual void Connect()

@@ -100,7 +100,7 @@ namespace FAPServerAdminModule.ViewModels
                         var collection = Collection.SourceCollection as Libraries;
                         var found = collection.Single(g => { return g.Gid == library.Gid; });
                         var index = collection.IndexOf(found);
-                        collection[index] = found;
+                        collection[index] = library;
                         Collection.Refresh();
                         Connect();
                         eventAggregator.GetEvent<LibrarySelectedEvent>().Publish(task.Result as IEntity);
