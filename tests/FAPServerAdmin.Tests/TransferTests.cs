@@ -96,6 +96,27 @@ namespace FAPServerAdmin.Tests
         }
 
         [Fact]
+        public void LibrariesUploadedAtOnceOnOneContextKeepTheirFiles()
+        {
+            FAServerDataContext context = TestServer.LoggedIn();
+            FALibrary[] libraries = { new FALibrary { gid = NewGid(), itemDisplayName = "Together 1" }, new FALibrary { gid = NewGid(), itemDisplayName = "Together 2" } };
+            DRADETECArray[] fontFiles = { new DRADETECArray(), new DRADETECArray() };
+            DRADETECArray[] fonts = { FontsWithFiles(libraries[0], fontFiles[0], 400000, 400000, 9), FontsWithFiles(libraries[1], fontFiles[1], 500000, 8, 500000) };
+
+            System.Threading.Tasks.Parallel.For(0, 2, i =>
+            {
+                context.beginLongTransaction(libraries[i]);
+                context.insertObject(libraries[i]);
+                context.addFontsToLibrary(libraries[i], fonts[i]);
+                UploadFiles(context, libraries[i], fontFiles[i]);
+                context.completeLongTransaction(libraries[i]);
+            });
+
+            AssertServerHolds(context, libraries[0], fonts[0], fontFiles[0]);
+            AssertServerHolds(context, libraries[1], fonts[1], fontFiles[1]);
+        }
+
+        [Fact]
         public void FontsAreAddedToAnExistingLibrary()
         {
             FAServerDataContext context = TestServer.LoggedIn();

@@ -72,6 +72,7 @@ namespace FAPServerAdminModule.ViewModels
             {
                 var clib = new cayenne.fapserver.FALibrary();
                 clib.itemDisplayName = l.DisplayName;
+                clib.gid = l.Gid;
 
                 clientContext.OpenDB();
                 var fonts = clientContext.getFontsInLibraryByName(clib.itemDisplayName);
@@ -136,7 +137,7 @@ namespace FAPServerAdminModule.ViewModels
                 {
                     foreach (cayenne.fapserver.FAFont f in lib.Fonts)
                     {
-                        if (f.IsSelected == true)
+                        if (f.IsChecked == true)
                         {
                             fonts.Add(f);
                         }

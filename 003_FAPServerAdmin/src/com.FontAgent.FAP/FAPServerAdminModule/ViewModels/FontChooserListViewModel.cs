@@ -75,7 +75,7 @@ namespace FAPServerAdminModule.ViewModels
 
             foreach (ILibrary lib in this.Libraries)
             {
-                if (lib.IsSelected)
+                if (lib.IsChecked == true)
                 {
                     foreach (IFont f in lib.Fonts)
                     {
@@ -86,7 +86,7 @@ namespace FAPServerAdminModule.ViewModels
                 {
                     foreach (IFont f in lib.Fonts)
                     {
-                        if (f.IsSelected)
+                        if (f.IsChecked == true)
                         {
                             fonts.Add(f);
                         }

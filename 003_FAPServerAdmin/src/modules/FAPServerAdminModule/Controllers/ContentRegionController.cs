@@ -210,12 +210,12 @@ namespace FAPServerAdminModule.Controllers
                         childWindowRegion.Remove(view1);
                     }
                     ClientLibraryListView clientLibraryView = childWindowRegion.GetView("ClientLibraryListView") as ClientLibraryListView;
-                    if (clientLibraryView == null)
+                    if (clientLibraryView != null)
                     {
-                        clientLibraryView = this.container.Resolve<ClientLibraryListView>();
-                        childWindowRegion.Add(clientLibraryView, "ClientLibraryListView");
-                        return;
+                        childWindowRegion.Remove(clientLibraryView);
                     }
+                    clientLibraryView = this.container.Resolve<ClientLibraryListView>();
+                    childWindowRegion.Add(clientLibraryView, "ClientLibraryListView");
 
                     childWindowRegion.Activate(clientLibraryView);
                 }

@@ -28,6 +28,7 @@ namespace cayenne.fapserver
 
         private readonly DRADETECWebService webService;
         private int chunkSize = 1024000;
+        private readonly System.Threading.SemaphoreSlim longTransaction = new System.Threading.SemaphoreSlim(1, 1);
 
         public string DisplayName { 
             get { return ServerNameOrIP; } 
@@ -311,6 +312,7 @@ namespace cayenne.fapserver
 
         public object beginLongTransaction(IDDEOBase obj){
 			Object returnObject = null;
+			longTransaction.Wait();
 			DRADETECRequest request = new DRADETECRequest ("beginLongTransaction:objectURL:", new Object[]{new DRADETECDictionary(), obj.objectURL()});
 			returnObject = webService.dispatchSessionRequest (request, false);
 			return returnObject;
@@ -355,6 +357,7 @@ namespace cayenne.fapserver
 			Object returnObject = null;
 			DRADETECRequest request = new DRADETECRequest ("completeLongTransaction:objectURL:", new Object[]{new DRADETECDictionary(), obj.objectURL()});
 			returnObject = webService.dispatchSessionRequest (request, false);
+			longTransaction.Release();
 			return returnObject;
 		}
 

@@ -51,7 +51,6 @@ namespace FAPServerAdminModule.ViewModels {
         List<IFont> list = sender as List<IFont>;
         foreach (IFont font in list) {
           this.Set.AddToFonts(font);
-          this.Set.Fonts.Add(font);
           this.Set.IsDirty = true;
         }
       }
