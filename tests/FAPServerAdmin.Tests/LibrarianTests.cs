@@ -79,6 +79,18 @@ namespace FAPServerAdmin.Tests
         }
 
         [Fact]
+        public void ServerObjectsConvertForTheLocalDatabase()
+        {
+            FACLibrary library = new FACLibrary { gid = Guid.NewGuid().ToString() };
+            library.setValueForKey(DRADETECArray.arrayWithObject(new FAFont { gid = "F", fontFileName = "a.otf", fontType = "(OpenType)" }), "fonts");
+
+            FAWFont font = library.toFAWFonts().Single();
+
+            Assert.Equal(DRADETECUtil.applicationTempFontsDir(library.gid) + "a.otf", font.fontName);
+            Assert.Equal("", font.printerName);
+        }
+
+        [Fact]
         public void SynchronizeBringsAssignedObjectsIntoTheLocalDatabase()
         {
             FAGroup group;

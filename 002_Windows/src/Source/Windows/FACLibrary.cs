@@ -116,8 +116,8 @@ namespace FAPLibrarian
                 FAWFont wFont = new FAWFont();
                 wFont.fontName    = System.IO.Path.Combine(
                     fontDir, fFont.fontFileName);
-                wFont.printerName = System.IO.Path.Combine(
-                    fontDir, fFont.fontPrinterFontName);
+                wFont.printerName = (null != fFont.fontPrinterFontName && 0 < fFont.fontPrinterFontName.Length) ? System.IO.Path.Combine(
+                    fontDir, fFont.fontPrinterFontName) : "";
                 wFont.libraryGID = fFont.libraryGID;
                 wFont.gid         = fFont.gid;
                 wFont.type        = fFont.fontType.TrimStart('(').TrimEnd(')');
@@ -152,7 +152,7 @@ namespace FAPLibrarian
                 FAFontFile fontFile = (FAFontFile)loadedFontFiles.objectAtIndex(i);
 
                 string    fileName = fontFile.fileName;
-                string[] fileParts = fileName.Split('/');
+                string[] fileParts = fileName.Split('/', '\\');
                 string localFile = fontDir + fileParts[fileParts.Length - 1];
 
                 DRADETECData localFileBytes = (DRADETECData)fontFile.valueForKey("fileBytes");
@@ -172,6 +172,7 @@ namespace FAPLibrarian
                 catch (System.Exception exc)
                 {
                     logger.Error(DRADETECUtil.stackTrace(exc));
+                    throw;
                 }
 
                 logger.Info("wrote \"" + localFileBytes.value().Length +

@@ -204,13 +204,13 @@ namespace FAPLibrarian
                 {
                     FALibrary lib = (FALibrary)_baseEO;
                     DateTime dateTime = DRADETECDate.dateFromString(lib.created);
-                    return (DRADETECDate.stringFromDate(dateTime, "MMMMM F, yyyy"));
+                    return (DRADETECDate.stringFromDate(dateTime, "MMMMM d, yyyy"));
                 }
                 else if (_baseEO is FASet)
                 {
                     FASet set = (FASet)_baseEO;
                     DateTime dateTime = DRADETECDate.dateFromString(set.created);
-                    return (DRADETECDate.stringFromDate(dateTime, "MMMMM F, yyyy"));
+                    return (DRADETECDate.stringFromDate(dateTime, "MMMMM d, yyyy"));
                 }
             }
 

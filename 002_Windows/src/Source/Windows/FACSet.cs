@@ -114,8 +114,8 @@ namespace FAPLibrarian
                 FAWFont wFont = new FAWFont();
                 wFont.fontName    = System.IO.Path.Combine(
                     fontDir, fFont.fontFileName);
-                wFont.printerName = System.IO.Path.Combine(
-                    fontDir, fFont.fontPrinterFontName);
+                wFont.printerName = (null != fFont.fontPrinterFontName && 0 < fFont.fontPrinterFontName.Length) ? System.IO.Path.Combine(
+                    fontDir, fFont.fontPrinterFontName) : "";
                 wFont.libraryGID = fFont.libraryGID;
                 wFont.gid         = fFont.gid;
                 wFont.type        = fFont.fontType.TrimStart('(').TrimEnd(')');
