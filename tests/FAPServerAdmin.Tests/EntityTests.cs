@@ -1,3 +1,4 @@
+using System.Linq;
 using cayenne.fapserver;
 using dradetec.eof;
 using dradetec.foundation;
@@ -30,16 +31,21 @@ namespace FAPServerAdmin.Tests
         [Fact]
         public void GroupMembershipEditsAreCarriedByObjectDictionary()
         {
-            FAGroup group = new FAGroup { gid = "G1", DataContext = new FAServerDataContext("127.0.0.1:9") };
+            FAUser member = TestServer.Add(new FAUser { realName = "Member" });
+            FAGroup stored = TestServer.Add(new FAGroup { itemDisplayName = "Editors" });
+            TestServer.Link(stored, "users", member);
+            FAGroup group = (FAGroup)TestServer.LoggedIn().GetGroup(stored.gid);
             FAUser added = new FAUser { gid = "U1" };
             FAUser removed = new FAUser { gid = "U2" };
 
             group.AddToUsers(added);
             group.RemoveFromUsers(removed);
 
+            // the stored member stays, the added one is listed once
+            Assert.Equal(new[] { member.gid, "U1" }, group.Users.Select(u => u.Gid));
             DRADETECDictionary dictionary = group.objectDictionary();
             Assert.Equal("FAGroup", ((DRADETECString)dictionary.valueForKey("objectClassName")).value());
-            Assert.Equal("G1", ((DRADETECString)((DRADETECDictionary)dictionary.valueForKey("attributes")).valueForKey("gid")).value());
+            Assert.Equal(stored.gid, ((DRADETECString)((DRADETECDictionary)dictionary.valueForKey("attributes")).valueForKey("gid")).value());
             DRADETECArray actions = (DRADETECArray)dictionary.valueForKey("updateActions");
             Assert.Equal(2, actions.count());
             DRADETECDictionary first = (DRADETECDictionary)actions.objectAtIndex(0);

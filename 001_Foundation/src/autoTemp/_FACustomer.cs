@@ -438,10 +438,10 @@ namespace cayenne.fapserver.auto
 		}
 		public void addToDsNodes(DRADETECArray objects)
 		{
-			//Empty array if null
+			//Stored join if null
 			if (_dsNodes == null)
 			{
-				_dsNodes = new DRADETECArray();
+				_dsNodes = getDsNodes();
 			}
 			
 			
@@ -453,6 +453,7 @@ namespace cayenne.fapserver.auto
 			{
 				_dsNodesCollection = createDsNodesCollection(_dsNodes);
 			}
+			else
 			for (int x = 0; x<objects.count(); x++)
 			{
 				_dsNodesCollection.Add(objects.objectAtIndex(x) as FADSNode);
@@ -538,10 +539,10 @@ namespace cayenne.fapserver.auto
 		}
 		public void addToGroups(DRADETECArray objects)
 		{
-			//Empty array if null
+			//Stored join if null
 			if (_groups == null)
 			{
-				_groups = new DRADETECArray();
+				_groups = getGroups();
 			}
 			
 			
@@ -553,6 +554,7 @@ namespace cayenne.fapserver.auto
 			{
 				_groupsCollection = createGroupsCollection(_groups);
 			}
+			else
 			for (int x = 0; x<objects.count(); x++)
 			{
 				_groupsCollection.Add(objects.objectAtIndex(x) as FAGroup);
@@ -638,10 +640,10 @@ namespace cayenne.fapserver.auto
 		}
 		public void addToImportSets(DRADETECArray objects)
 		{
-			//Empty array if null
+			//Stored join if null
 			if (_importSets == null)
 			{
-				_importSets = new DRADETECArray();
+				_importSets = getImportSets();
 			}
 			
 			
@@ -653,6 +655,7 @@ namespace cayenne.fapserver.auto
 			{
 				_importSetsCollection = createImportSetsCollection(_importSets);
 			}
+			else
 			for (int x = 0; x<objects.count(); x++)
 			{
 				_importSetsCollection.Add(objects.objectAtIndex(x) as FAImportSet);
@@ -738,10 +741,10 @@ namespace cayenne.fapserver.auto
 		}
 		public void addToKeyValues(DRADETECArray objects)
 		{
-			//Empty array if null
+			//Stored join if null
 			if (_keyValues == null)
 			{
-				_keyValues = new DRADETECArray();
+				_keyValues = getKeyValues();
 			}
 			
 			
@@ -753,6 +756,7 @@ namespace cayenne.fapserver.auto
 			{
 				_keyValuesCollection = createKeyValuesCollection(_keyValues);
 			}
+			else
 			for (int x = 0; x<objects.count(); x++)
 			{
 				_keyValuesCollection.Add(objects.objectAtIndex(x) as FAKeyValue);
@@ -838,10 +842,10 @@ namespace cayenne.fapserver.auto
 		}
 		public void addToLibraries(DRADETECArray objects)
 		{
-			//Empty array if null
+			//Stored join if null
 			if (_libraries == null)
 			{
-				_libraries = new DRADETECArray();
+				_libraries = getLibraries();
 			}
 			
 			
@@ -853,6 +857,7 @@ namespace cayenne.fapserver.auto
 			{
 				_librariesCollection = createLibrariesCollection(_libraries);
 			}
+			else
 			for (int x = 0; x<objects.count(); x++)
 			{
 				_librariesCollection.Add(objects.objectAtIndex(x) as FALibrary);
@@ -938,10 +943,10 @@ namespace cayenne.fapserver.auto
 		}
 		public void addToMachines(DRADETECArray objects)
 		{
-			//Empty array if null
+			//Stored join if null
 			if (_machines == null)
 			{
-				_machines = new DRADETECArray();
+				_machines = getMachines();
 			}
 			
 			
@@ -953,6 +958,7 @@ namespace cayenne.fapserver.auto
 			{
 				_machinesCollection = createMachinesCollection(_machines);
 			}
+			else
 			for (int x = 0; x<objects.count(); x++)
 			{
 				_machinesCollection.Add(objects.objectAtIndex(x) as FAMachine);
@@ -1038,10 +1044,10 @@ namespace cayenne.fapserver.auto
 		}
 		public void addToPermissions(DRADETECArray objects)
 		{
-			//Empty array if null
+			//Stored join if null
 			if (_permissions == null)
 			{
-				_permissions = new DRADETECArray();
+				_permissions = getPermissions();
 			}
 			
 			
@@ -1053,6 +1059,7 @@ namespace cayenne.fapserver.auto
 			{
 				_permissionsCollection = createPermissionsCollection(_permissions);
 			}
+			else
 			for (int x = 0; x<objects.count(); x++)
 			{
 				_permissionsCollection.Add(objects.objectAtIndex(x) as FAPermission);
@@ -1138,10 +1145,10 @@ namespace cayenne.fapserver.auto
 		}
 		public void addToPolicies(DRADETECArray objects)
 		{
-			//Empty array if null
+			//Stored join if null
 			if (_policies == null)
 			{
-				_policies = new DRADETECArray();
+				_policies = getPolicies();
 			}
 			
 			
@@ -1153,6 +1160,7 @@ namespace cayenne.fapserver.auto
 			{
 				_policiesCollection = createPoliciesCollection(_policies);
 			}
+			else
 			for (int x = 0; x<objects.count(); x++)
 			{
 				_policiesCollection.Add(objects.objectAtIndex(x) as FAPolicy);
@@ -1238,10 +1246,10 @@ namespace cayenne.fapserver.auto
 		}
 		public void addToSerialKeys(DRADETECArray objects)
 		{
-			//Empty array if null
+			//Stored join if null
 			if (_serialKeys == null)
 			{
-				_serialKeys = new DRADETECArray();
+				_serialKeys = getSerialKeys();
 			}
 			
 			
@@ -1253,6 +1261,7 @@ namespace cayenne.fapserver.auto
 			{
 				_serialKeysCollection = createSerialKeysCollection(_serialKeys);
 			}
+			else
 			for (int x = 0; x<objects.count(); x++)
 			{
 				_serialKeysCollection.Add(objects.objectAtIndex(x) as FASerialKey);
@@ -1338,10 +1347,10 @@ namespace cayenne.fapserver.auto
 		}
 		public void addToSets(DRADETECArray objects)
 		{
-			//Empty array if null
+			//Stored join if null
 			if (_sets == null)
 			{
-				_sets = new DRADETECArray();
+				_sets = getSets();
 			}
 			
 			
@@ -1353,6 +1362,7 @@ namespace cayenne.fapserver.auto
 			{
 				_setsCollection = createSetsCollection(_sets);
 			}
+			else
 			for (int x = 0; x<objects.count(); x++)
 			{
 				_setsCollection.Add(objects.objectAtIndex(x) as FASet);
@@ -1438,10 +1448,10 @@ namespace cayenne.fapserver.auto
 		}
 		public void addToSmartSets(DRADETECArray objects)
 		{
-			//Empty array if null
+			//Stored join if null
 			if (_smartSets == null)
 			{
-				_smartSets = new DRADETECArray();
+				_smartSets = getSmartSets();
 			}
 			
 			
@@ -1453,6 +1463,7 @@ namespace cayenne.fapserver.auto
 			{
 				_smartSetsCollection = createSmartSetsCollection(_smartSets);
 			}
+			else
 			for (int x = 0; x<objects.count(); x++)
 			{
 				_smartSetsCollection.Add(objects.objectAtIndex(x) as FASmartSet);
@@ -1538,10 +1549,10 @@ namespace cayenne.fapserver.auto
 		}
 		public void addToUsers(DRADETECArray objects)
 		{
-			//Empty array if null
+			//Stored join if null
 			if (_users == null)
 			{
-				_users = new DRADETECArray();
+				_users = getUsers();
 			}
 			
 			
@@ -1553,6 +1564,7 @@ namespace cayenne.fapserver.auto
 			{
 				_usersCollection = createUsersCollection(_users);
 			}
+			else
 			for (int x = 0; x<objects.count(); x++)
 			{
 				_usersCollection.Add(objects.objectAtIndex(x) as FAUser);

@@ -264,12 +264,12 @@ namespace cayenne.fapserver.auto {
 		
 		public void addToCustomers( dradetec.foundation.DRADETECArray objects ) {
 			if(_customers == null)
-				_customers = new dradetec.foundation.DRADETECArray();
+				_customers = getCustomers();
 			_customers.addObjectsFromArray(objects);
 			
 			if(_customersCollection == null)
 				_customersCollection = createCustomersCollection(_customers);
-			
+			else
 			for(int i = 0; i < objects.count(); i++)
 				_customersCollection.Add(objects.objectAtIndex(i) as FACustomer);
 			
@@ -336,12 +336,12 @@ namespace cayenne.fapserver.auto {
 		
 		public void addToFontUsage( dradetec.foundation.DRADETECArray objects ) {
 			if(_fontUsage == null)
-				_fontUsage = new dradetec.foundation.DRADETECArray();
+				_fontUsage = getFontUsage();
 			_fontUsage.addObjectsFromArray(objects);
 			
 			if(_fontUsageCollection == null)
 				_fontUsageCollection = createFontUsageCollection(_fontUsage);
-			
+			else
 			for(int i = 0; i < objects.count(); i++)
 				_fontUsageCollection.Add(objects.objectAtIndex(i) as FAFontUsage);
 			
@@ -408,12 +408,12 @@ namespace cayenne.fapserver.auto {
 		
 		public void addToGroups( dradetec.foundation.DRADETECArray objects ) {
 			if(_groups == null)
-				_groups = new dradetec.foundation.DRADETECArray();
+				_groups = getGroups();
 			_groups.addObjectsFromArray(objects);
 			
 			if(_groupsCollection == null)
 				_groupsCollection = createGroupsCollection(_groups);
-			
+			else
 			for(int i = 0; i < objects.count(); i++)
 				_groupsCollection.Add(objects.objectAtIndex(i) as DataContextInterfaces.IGroup);
 			
@@ -480,12 +480,12 @@ namespace cayenne.fapserver.auto {
 		
 		public void addToLibraries( dradetec.foundation.DRADETECArray objects ) {
 			if(_libraries == null)
-				_libraries = new dradetec.foundation.DRADETECArray();
+				_libraries = getLibraries();
 			_libraries.addObjectsFromArray(objects);
 			
 			if(_librariesCollection == null)
 				_librariesCollection = createLibrariesCollection(_libraries);
-			
+			else
 			for(int i = 0; i < objects.count(); i++)
 				_librariesCollection.Add((DataContextInterfaces.ILibrary)(objects.objectAtIndex(i) as FALibrary));
 			
@@ -552,12 +552,12 @@ namespace cayenne.fapserver.auto {
 		
 		public void addToPermissions( dradetec.foundation.DRADETECArray objects ) {
 			if(_permissions == null)
-				_permissions = new dradetec.foundation.DRADETECArray();
+				_permissions = getPermissions();
 			_permissions.addObjectsFromArray(objects);
 			
 			if(_permissionsCollection == null)
 				_permissionsCollection = createPermissionsCollection(_permissions);
-			
+			else
 			for(int i = 0; i < objects.count(); i++)
 				_permissionsCollection.Add(objects.objectAtIndex(i) as DataContextInterfaces.IPermission);
 			
@@ -624,12 +624,12 @@ namespace cayenne.fapserver.auto {
 		
 		public void addToSets( dradetec.foundation.DRADETECArray objects ) {
 			if(_sets == null)
-				_sets = new dradetec.foundation.DRADETECArray();
+				_sets = getSets();
 			_sets.addObjectsFromArray(objects);
 			
 			if(_setsCollection == null)
 				_setsCollection = createSetsCollection(_sets);
-			
+			else
 			for(int i = 0; i < objects.count(); i++)
 				_setsCollection.Add(objects.objectAtIndex(i) as DataContextInterfaces.ISet);
 			

@@ -147,7 +147,7 @@ namespace cayenne.fapserver.auto {
 		
 		public void addToSmartSets(DRADETECArray objects) {
 			if (_smartSets == null) {
-				_smartSets = new DRADETECArray();
+				_smartSets = getSmartSets();
 			};
 
 			_smartSets.addObjectsFromArray(objects);

@@ -132,7 +132,7 @@ namespace cayenne.fapserver.auto {
 		
 		public void addToCustomers(DRADETECArray objects) {
 			if (_customers == null) {
-				_customers = new DRADETECArray();
+				_customers = getCustomers();
 			};
 
 			_customers.addObjectsFromArray(objects);

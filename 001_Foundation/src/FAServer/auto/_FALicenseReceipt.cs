@@ -286,7 +286,7 @@ namespace cayenne.fapserver.auto {
     }
   
     public void addToLibraries(DRADETECArray objects) {
-      if (_libraries == null) _libraries = new DRADETECArray();
+      if (_libraries == null) _libraries = getLibraries();
       _libraries.addObjectsFromArray(objects);
       if (_librariesCollection == null) {
         _librariesCollection = createLibrariesCollection(_libraries);

@@ -153,7 +153,7 @@ namespace cayenne.fapserver.auto {
     }
   
     public void addToCustomers(DRADETECArray objects) {
-      if (_customers == null) _customers = new DRADETECArray();
+      if (_customers == null) _customers = getCustomers();
       _customers.addObjectsFromArray(objects);
       if (_customersCollection == null) {
         _customersCollection = createCustomersCollection(_customers);
@@ -232,7 +232,7 @@ namespace cayenne.fapserver.auto {
     }
   
     public void addToFontUsage(DRADETECArray objects) {
-      if (_fontUsage == null) _fontUsage = new DRADETECArray();
+      if (_fontUsage == null) _fontUsage = getFontUsage();
       _fontUsage.addObjectsFromArray(objects);
       if (_fontUsageCollection == null) {
         _fontUsageCollection = createFontUsageCollection(_fontUsage);

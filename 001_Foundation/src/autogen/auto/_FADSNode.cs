@@ -379,12 +379,13 @@ public abstract class _FADSNode: IDDEOBase
 				
     public void addToCustomers(DRADETECArray objects) {
 	    if(_customers == null){
-	        _customers = new DRADETECArray();
+	        _customers = getCustomers();
         }
 	    _customers.addObjectsFromArray(objects);
 	    if(_customersCollection == null){
 	        _customersCollection = createCustomersCollection( _customers );
         }
+	    else
 	    for(int i=0; i<objects.count();i++){
 	        _customersCollection.Add(objects.objectAtIndex(i) as FACustomer);
         }

@@ -182,7 +182,7 @@ namespace cayenne.fapserver.auto {
     
     public void addToCustomers(dradetec.foundation.DRADETECArray objects) {
       if (_customers == null) {
-        _customers = new dradetec.foundation.DRADETECArray();
+        _customers = getCustomers();
       }
       _customers.addObjectsFromArray(objects);
       if (_customersCollection == null)
@@ -262,7 +262,7 @@ namespace cayenne.fapserver.auto {
     
     public void addToFonts(dradetec.foundation.DRADETECArray objects) {
       if (_fonts == null) {
-        _fonts = new dradetec.foundation.DRADETECArray();
+        _fonts = getFonts();
       }
       _fonts.addObjectsFromArray(objects);
       if (_fontsCollection == null)
@@ -342,7 +342,7 @@ namespace cayenne.fapserver.auto {
     
     public void addToQueryKeys(dradetec.foundation.DRADETECArray objects) {
       if (_queryKeys == null) {
-        _queryKeys = new dradetec.foundation.DRADETECArray();
+        _queryKeys = getQueryKeys();
       }
       _queryKeys.addObjectsFromArray(objects);
       if (_queryKeysCollection == null)

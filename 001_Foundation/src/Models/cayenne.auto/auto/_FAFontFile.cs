@@ -215,13 +215,14 @@ namespace cayenne.fapserver.auto {
 
 		public void addToImportSets(DRADETECArray objects) {
 			if(_importSets == null) {
-				_importSets = new DRADETECArray();
+				_importSets = getImportSets();
 			}
 			_importSets.addObjectsFromArray(objects);
 			
 			if (_importSetsCollection == null) {
 				_importSetsCollection = createImportSetsCollection(_importSets);
 			}
+			else
 			for (int i = 0; i < objects.count(); i++) {
 				_importSetsCollection.Add(objects.objectAtIndex(i) as FAImportSet);
 			}
@@ -296,13 +297,14 @@ namespace cayenne.fapserver.auto {
 
 		public void addToLibraries(DRADETECArray objects) {
 			if(_libraries == null) {
-				_libraries = new DRADETECArray();
+				_libraries = getLibraries();
 			}
 			_libraries.addObjectsFromArray(objects);
 			
 			if (_librariesCollection == null) {
 				_librariesCollection = createLibrariesCollection(_libraries);
 			}
+			else
 			for (int i = 0; i < objects.count(); i++) {
 				_librariesCollection.Add(objects.objectAtIndex(i) as FALibrary);
 			}
@@ -377,13 +379,14 @@ namespace cayenne.fapserver.auto {
 
 		public void addToSets(DRADETECArray objects) {
 			if(_sets == null) {
-				_sets = new DRADETECArray();
+				_sets = getSets();
 			}
 			_sets.addObjectsFromArray(objects);
 			
 			if (_setsCollection == null) {
 				_setsCollection = createSetsCollection(_sets);
 			}
+			else
 			for (int i = 0; i < objects.count(); i++) {
 				_setsCollection.Add(objects.objectAtIndex(i) as FASet);
 			}

@@ -231,13 +231,14 @@ namespace cayenne.fapserver.auto {
 
 		public void addToLibraries(DRADETECArray objects) {
 			if(_libraries == null) {
-				_libraries = new DRADETECArray();
+				_libraries = getLibraries();
 			}
 			_libraries.addObjectsFromArray(objects);
 			
 			if (_librariesCollection == null) {
 				_librariesCollection = createLibrariesCollection(_libraries);
 			}
+			else
 			for (int i = 0; i < objects.count(); i++) {
 				_librariesCollection.Add(objects.objectAtIndex(i) as FALibrary);
 			}

@@ -195,13 +195,14 @@ public abstract class _FAImportSet : IDDEOBase
     public void addToCustomers( DRADETECArray objects )
     {
         if( _customers == null )
-            _customers = new DRADETECArray();
+            _customers = getCustomers();
         _customers.addObjectsFromArray( objects );
 
         if( _customersCollection == null )
         {
             _customersCollection = createCustomersCollection( _customers );
         }
+        else
         for( int i = 0; i < objects.count(); i++ )
             _customersCollection.Add( objects.objectAtIndex( i ) as FACustomer );
         insertObjects_toJoinWithName_( objects, @"customers" );
@@ -273,13 +274,14 @@ public abstract class _FAImportSet : IDDEOBase
     public void addToFontFiles( DRADETECArray objects )
     {
         if( _fontFiles == null )
-            _fontFiles = new DRADETECArray();
+            _fontFiles = getFontFiles();
         _fontFiles.addObjectsFromArray( objects );
 
         if( _fontFilesCollection == null )
         {
             _fontFilesCollection = createFontFilesCollection( _fontFiles );
         }
+        else
         for( int i = 0; i < objects.count(); i++ )
             _fontFilesCollection.Add( objects.objectAtIndex( i ) as FAFontFile );
         insertObjects_toJoinWithName_( objects, @"fontFiles" );
@@ -351,13 +353,14 @@ public abstract class _FAImportSet : IDDEOBase
     public void addToFonts( DRADETECArray objects )
     {
         if( _fonts == null )
-            _fonts = new DRADETECArray();
+            _fonts = getFonts();
         _fonts.addObjectsFromArray( objects );
 
         if( _fontsCollection == null )
         {
             _fontsCollection = createFontsCollection( _fonts );
         }
+        else
         for( int i = 0; i < objects.count(); i++ )
             _fontsCollection.Add( objects.objectAtIndex( i ) as FAFont );
         insertObjects_toJoinWithName_( objects, @"fonts" );

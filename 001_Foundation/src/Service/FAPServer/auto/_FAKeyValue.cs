@@ -123,13 +123,14 @@ public abstract class _FAKeyValue : IDDEOBase
     public void addToCustomers( DRADETECArray objects )
     {
         if( _customers == null )
-            _customers = new DRADETECArray();
+            _customers = getCustomers();
         _customers.addObjectsFromArray( objects );
 
         if( _customersCollection == null )
         {
             _customersCollection = createCustomersCollection( _customers );
         }
+        else
         for( int i = 0; i < objects.count(); i++ )
             _customersCollection.Add( objects.objectAtIndex( i ) as FACustomer );
         insertObjects_toJoinWithName_( objects, @"customers" );

@@ -183,14 +183,14 @@ namespace cayenne.fapserver.auto {
 
     public void addToCustomers(DRADETECArray objects) {
       if (_customers == null) {
-        _customers = new DRADETECArray();
+        _customers = getCustomers();
       }
       _customers.addObjectsFromArray(objects);
 
       if (_customersCollection == null) {
         _customersCollection = createCustomersCollection(_customers);
       }
-
+      else
       for (int i = 0; i < objects.count(); i++) {
         _customersCollection.Add(objects.objectAtIndex(i) as FACustomer);
       }
@@ -270,14 +270,14 @@ namespace cayenne.fapserver.auto {
 
     public void addToFontFiles(DRADETECArray objects) {
       if (_fontFiles == null) {
-        _fontFiles = new DRADETECArray();
+        _fontFiles = getFontFiles();
       }
       _fontFiles.addObjectsFromArray(objects);
 
       if (_fontFilesCollection == null) {
         _fontFilesCollection = createFontFilesCollection(_fontFiles);
       }
-
+      else
       for (int i = 0; i < objects.count(); i++) {
         _fontFilesCollection.Add(objects.objectAtIndex(i) as FAFontFile);
       }
@@ -357,14 +357,14 @@ namespace cayenne.fapserver.auto {
 
     public void addToFonts(DRADETECArray objects) {
       if (_fonts == null) {
-        _fonts = new DRADETECArray();
+        _fonts = getFonts();
       }
       _fonts.addObjectsFromArray(objects);
 
       if (_fontsCollection == null) {
         _fontsCollection = createFontsCollection(_fonts);
       }
-
+      else
       for (int i = 0; i < objects.count(); i++) {
         _fontsCollection.Add(objects.objectAtIndex(i) as FAFont);
       }
@@ -444,14 +444,14 @@ namespace cayenne.fapserver.auto {
 
     public void addToGroups(DRADETECArray objects) {
       if (_groups == null) {
-        _groups = new DRADETECArray();
+        _groups = getGroups();
       }
       _groups.addObjectsFromArray(objects);
 
       if (_groupsCollection == null) {
         _groupsCollection = createGroupsCollection(_groups);
       }
-
+      else
       for (int i = 0; i < objects.count(); i++) {
         _groupsCollection.Add(objects.objectAtIndex(i) as FAGroup);
       }
@@ -534,14 +534,14 @@ namespace cayenne.fapserver.auto {
 
     public void addToSets(DRADETECArray objects) {
       if (_sets == null) {
-        _sets = new DRADETECArray();
+        _sets = getSets();
       }
       _sets.addObjectsFromArray(objects);
 
       if (_setsCollection == null) {
         _setsCollection = createSetsCollection(_sets);
       }
-
+      else
       for (int i = 0; i < objects.count(); i++) {
         _setsCollection.Add(objects.objectAtIndex(i) as FASet);
       }
@@ -624,14 +624,14 @@ namespace cayenne.fapserver.auto {
 
     public void addToSubSets(DRADETECArray objects) {
       if (_subSets == null) {
-        _subSets = new DRADETECArray();
+        _subSets = getSubSets();
       }
       _subSets.addObjectsFromArray(objects);
 
       if (_subSetsCollection == null) {
         _subSetsCollection = createSubSetsCollection(_subSets);
       }
-
+      else
       for (int i = 0; i < objects.count(); i++) {
         _subSetsCollection.Add(objects.objectAtIndex(i) as FASet);
       }
@@ -711,14 +711,14 @@ namespace cayenne.fapserver.auto {
 
     public void addToUsers(DRADETECArray objects) {
       if (_users == null) {
-        _users = new DRADETECArray();
+        _users = getUsers();
       }
       _users.addObjectsFromArray(objects);
 
       if (_usersCollection == null) {
         _usersCollection = createUsersCollection(_users);
       }
-
+      else
       for (int i = 0; i < objects.count(); i++) {
         _usersCollection.Add(objects.objectAtIndex(i) as FAUser);
       }

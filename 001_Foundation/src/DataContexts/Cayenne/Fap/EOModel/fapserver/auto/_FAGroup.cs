@@ -264,7 +264,7 @@ public abstract class _FAGroup : IDDEOBase
   {
     if(_customers==null)
     {
-      _customers = new DRADETECArray();
+      _customers = getCustomers();
     }
     _customers.addObjectsFromArray(objects);
 
@@ -272,6 +272,7 @@ public abstract class _FAGroup : IDDEOBase
     {
       _customersCollection = createCustomersCollection(_customers);
     }
+    else
     for(int i=0;i<objects.count();i++)
     {
       _customersCollection.Add(objects.objectAtIndex(i) as FACustomer);
@@ -356,7 +357,7 @@ public abstract class _FAGroup : IDDEOBase
   {
     if(_libraries==null)
     {
-      _libraries = new DRADETECArray();
+      _libraries = getLibraries();
     }
     _libraries.addObjectsFromArray(objects);
 
@@ -364,6 +365,7 @@ public abstract class _FAGroup : IDDEOBase
     {
       _librariesCollection = createLibrariesCollection(_libraries);
     }
+    else
     for(int i=0;i<objects.count();i++)
     {
       _librariesCollection.Add(objects.objectAtIndex(i) as FALibrary);
@@ -448,7 +450,7 @@ public abstract class _FAGroup : IDDEOBase
   {
     if(_permissions==null)
     {
-      _permissions = new DRADETECArray();
+      _permissions = getPermissions();
     }
     _permissions.addObjectsFromArray(objects);
 
@@ -456,6 +458,7 @@ public abstract class _FAGroup : IDDEOBase
     {
       _permissionsCollection = createPermissionsCollection(_permissions);
     }
+    else
     for(int i=0;i<objects.count();i++)
     {
       _permissionsCollection.Add(objects.objectAtIndex(i) as DataContextInterfaces.IPermission);
@@ -540,7 +543,7 @@ public abstract class _FAGroup : IDDEOBase
   {
     if(_sets==null)
     {
-      _sets = new DRADETECArray();
+      _sets = getSets();
     }
     _sets.addObjectsFromArray(objects);
 
@@ -548,6 +551,7 @@ public abstract class _FAGroup : IDDEOBase
     {
       _setsCollection = createSetsCollection(_sets);
     }
+    else
     for(int i=0;i<objects.count();i++)
     {
       _setsCollection.Add(objects.objectAtIndex(i) as DataContextInterfaces.ISet);
@@ -632,7 +636,7 @@ public abstract class _FAGroup : IDDEOBase
   {
     if(_users==null)
     {
-      _users = new DRADETECArray();
+      _users = getUsers();
     }
     _users.addObjectsFromArray(objects);
 
@@ -640,6 +644,7 @@ public abstract class _FAGroup : IDDEOBase
     {
       _usersCollection = createUsersCollection(_users);
     }
+    else
     for(int i=0;i<objects.count();i++)
     {
       _usersCollection.Add(objects.objectAtIndex(i) as FAUser);

@@ -236,7 +236,7 @@ public abstract class _FALibrary : IDDEOBase
   {
     if(_fontFiles==null)
     {
-      _fontFiles = new DRADETECArray();
+      _fontFiles = getFontFiles();
     }
     _fontFiles.addObjectsFromArray(objects);
 
@@ -331,7 +331,7 @@ public abstract class _FALibrary : IDDEOBase
   {
     if(_fontLicenses==null)
     {
-      _fontLicenses = new DRADETECArray();
+      _fontLicenses = getFontLicenses();
     }
     _fontLicenses.addObjectsFromArray(objects);
 
@@ -426,7 +426,7 @@ public abstract class _FALibrary : IDDEOBase
   {
     if(_fonts==null)
     {
-      _fonts = new DRADETECArray();
+      _fonts = getFonts();
     }
     _fonts.addObjectsFromArray(objects);
 
@@ -521,7 +521,7 @@ public abstract class _FALibrary : IDDEOBase
   {
     if(_groups==null)
     {
-      _groups = new DRADETECArray();
+      _groups = getGroups();
     }
     _groups.addObjectsFromArray(objects);
 
