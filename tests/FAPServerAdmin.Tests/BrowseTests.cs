@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using cayenne.fapserver;
+using dradetec.eof;
 using dradetec.foundation;
 using DataContextInterfaces;
 using Xunit;
@@ -44,6 +45,9 @@ namespace FAPServerAdmin.Tests
             probe.Stop();
 
             Assert.Null(new FAServerDataContext("127.0.0.1:" + port).registerAndLogin("admin", "admin", null, false));
+            FAServerDataContextCache cache = new FAServerDataContextCache(new DRADETECWebService("127.0.0.1:" + port));
+            Assert.Null(cache.UnPack(null));
+            Assert.Null(cache.FetchGIDs("users", new FAGroup { gid = "G" }));
         }
 
         [Fact]
@@ -103,6 +107,7 @@ namespace FAPServerAdmin.Tests
             Assert.Equal(font.gid, readLibrary.Fonts.Single().Gid);
             Assert.Equal("Readers", readLibrary.Groups.Single().DisplayName);
             Assert.Equal(license.gid, readLibrary.FontLicenses.Single().Gid);
+            Assert.Null(context.GetUser(Guid.NewGuid().ToString()));
         }
 
         [Fact]
@@ -114,6 +119,8 @@ namespace FAPServerAdmin.Tests
             TestServer.Link(group, "users", first);
             TestServer.Link(group, "users", second);
             FAServerDataContext context = TestServer.LoggedIn();
+            FAServerDataContextCache cache = new FAServerDataContextCache(new DRADETECWebService(TestServer.Server.Address), true);
+            Assert.Equal(DateTime.MinValue, cache.ReadLastModified("users", group));
             Func<string[]> names = () => context.GetGroup(group.gid).Users.Select(u => u.DisplayName).OrderBy(n => n).ToArray();
             Assert.Equal(new[] { "First", "Second" }, names());
 

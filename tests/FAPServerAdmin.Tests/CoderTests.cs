@@ -46,6 +46,24 @@ namespace FAPServerAdmin.Tests
 
             DRADETECString reason = (DRADETECString)((DRADETECException)decoded).valueForKey("reason_base64");
             Assert.Equal("Wrong user name or password ü", Encoding.UTF8.GetString(Base64.decode(reason.value())));
+
+            // a reason sent escaped is read as the reason and written again
+            string escaped = Base64.encodeToString(Encoding.UTF8.GetBytes("Session expired"), false);
+            DRADETECException read = (DRADETECException)DRADETECDecoder.decodeRootObjectFromXML(
+                "<dradetec class=\"DRADETECException\" version=\"1.1\">\n\t<escapedReason class=\"DRADETECString\" value=\"" + escaped + "\" />\n</dradetec>\n");
+            Assert.Equal("Session expired", ((DRADETECString)read.valueForKey("reason")).value());
+            Assert.Contains("reason_base64", read.toString());
+        }
+
+        [Fact]
+        public void DatesKeepTheirTimeAndAnUnreadableDateGivesNoError()
+        {
+            DateTime time = new DateTime(2026, 3, 5, 10, 30, 15, 250);
+
+            DRADETECDate decoded = (DRADETECDate)DRADETECDecoder.decodeRootObjectFromXML(DRADETECEncoder.toString(new DRADETECDate(time)));
+
+            Assert.Equal(time, decoded.value());
+            Assert.Equal(DateTime.MinValue, DRADETECDate.dateFromString("not a date"));
         }
 
         [Fact]
@@ -60,6 +78,9 @@ namespace FAPServerAdmin.Tests
             string payload = Base64.encodeToString(zipped.ToArray(), true);
 
             Assert.Equal(text, DRADETECUtil.unziped(Base64.decode(payload)));
+            DRADETECData data = new DRADETECData(text);
+            data.appendData(new DRADETECData().uzipedValue());
+            Assert.Equal(text, data.value());
         }
 
         [Fact]

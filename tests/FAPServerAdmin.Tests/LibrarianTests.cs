@@ -88,6 +88,11 @@ namespace FAPServerAdmin.Tests
 
             Assert.Equal(DRADETECUtil.applicationTempFontsDir(library.gid) + "a.otf", font.fontName);
             Assert.Equal("", font.printerName);
+
+            FALibrary server = new FALibrary { gid = Guid.NewGuid().ToString(), itemDisplayName = "Serif", created = "2026-03-05 10:00:00" };
+            server.setValueForKey(DRADETECArray.arrayWithObject(new FAFontFile { byteLength = "1536" }), "fontFiles");
+            Assert.Equal("New Library \"Serif\", 1.5 KB, March 5, 2026",
+                new FAPNotification(server, FAPNotification.FAPNotificationType.FAPServerAddedType).Message);
         }
 
         [Fact]

@@ -100,7 +100,7 @@ namespace dradetec.foundation
 
 				byte[] tmp = DRADETECBase64.base64Decode(_value);
 				
-				return new DRADETECString (System.Text.Encoding.Default.GetString(tmp));
+				return new DRADETECString (System.Text.Encoding.UTF8.GetString(tmp));
 			}
 			else {
 				return null;
@@ -151,7 +151,7 @@ namespace dradetec.foundation
 				while (last>0 && next_size < maxcount) {
 				
 					sizes[next_size] = last;
-					tmpres = i - last*div;
+					tmpres = (i - last*div) * 1000 / div;
 					next_size++;
 					i = last;
 					last = i/div;

@@ -85,7 +85,7 @@ namespace dradetec.foundation
 
         public void appendData(DRADETECData aValue)
         {
-            if(aValue != null)
+            if(aValue != null && aValue.value() != null)
             {
                 byte[] append = aValue.value();
                 _value = DRADETECUtil.append(_value,  append, append.Length);

@@ -8,7 +8,7 @@ namespace dradetec.foundation
     public class DRADETECDate : IDDXML
     {
         protected static ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        protected static string _dateFormat = "yyyy-MM-dd HH:mm:ss.S Z";
+        protected static string _dateFormat = "yyyy-MM-dd HH:mm:ss.fff zzz";
 
         private DateTime _value = default(DateTime);
 
@@ -17,7 +17,7 @@ namespace dradetec.foundation
 
         public static DateTime dateFromString(string aValue)
         {
-            Object result = null;
+            Object result = default(DateTime);
             
             if(aValue == null)
             {
@@ -49,7 +49,7 @@ namespace dradetec.foundation
 
 			try
             {
-				result = aValue.ToShortDateString();
+				result = aValue.ToString(format);
             }
             catch(Exception e)
             {

@@ -75,7 +75,7 @@ namespace dradetec.foundation
             {
                 if (key != null && key.Equals("escapedReason"))
                 {
-                    _value[key] = ((DRADETECString)aValue).base64Decoded();
+                    _value["reason"] = ((DRADETECString)aValue).base64Decoded();
                 }
                 else
                 {

@@ -18,7 +18,7 @@ namespace dradetec.foundation
             bool result = false;
             try
             {
-                Type[] types = new Type[] {Type.GetType("object"), Type.GetType("string")};
+                Type[] types = new Type[] {typeof(object), typeof(string)};
                 object[] args = new Object[] {aValue, aKey};
                 Type cls = receiver.GetType();
                 MethodInfo method = cls.GetMethod("setValueForKey", types);
@@ -40,10 +40,10 @@ namespace dradetec.foundation
             {
 				try
 				{
-					Type[] types = new Type[] {Type.GetType("object")};
+					Type[] types = new Type[] {typeof(object)};
 					object[] args = new Object[] {sender};
 					Type cls = receiver.GetType();
-					MethodInfo method = cls.GetMethod("setValueForKey", types);
+					MethodInfo method = cls.GetMethod(selector, types);
 					if(logger.IsDebugEnabled) { logger.Debug(selector + " imp=\"" + method + "\"");}
 					method.Invoke(receiver, args);
 					result = true;
@@ -66,7 +66,7 @@ namespace dradetec.foundation
                 args = new Object[] {argument}; 
             }
             Type cls = receiver.GetType();
-            MethodInfo method = cls.GetMethod("setValueForKey", types);
+            MethodInfo method = cls.GetMethod(methodName, types);
             if(logger.IsDebugEnabled) { logger.Debug(methodName + " imp=\"" + method + "\"");}
             Object result = method.Invoke(receiver, args);
             return result;
@@ -79,13 +79,13 @@ namespace dradetec.foundation
 
             try
             {
-                result = __setValue(receiver, methodName, argument, Type.GetType("object"));
+                result = __setValue(receiver, methodName, argument, argument?.GetType());
             }
             catch(Exception)
 			{
                 try
                 {
-                    result = __setValue(receiver, methodName, argument, Type.GetType("object"));
+                    result = __setValue(receiver, methodName, argument, typeof(object));
                 }
                 catch(Exception e)
                 {

@@ -69,7 +69,7 @@ namespace cayenne.fapserver
 			object response = null;
 			DRADETECFetchSpec fetchSpec = new DRADETECFetchSpec ("gid", "=", gid, (string)null);
 			DRADETECArray results = FetchObjects(classType, fetchSpec);
-			response = results.objectAtIndex (0);
+			response = (null != results && 0 < results.count()) ? results.objectAtIndex (0) : null;
 			AssignContext (response);
 			return(response);
 		}

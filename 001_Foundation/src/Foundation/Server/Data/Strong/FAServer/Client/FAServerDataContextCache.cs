@@ -105,7 +105,7 @@ namespace cayenne.fapserver
         {
             string lastModifiedDateCachePath = LastModifiedDateCachePath(joinName, receiver);
 
-            string lastModifiedDateString = File.ReadAllText(lastModifiedDateCachePath);
+            string lastModifiedDateString = File.Exists(lastModifiedDateCachePath) ? File.ReadAllText(lastModifiedDateCachePath) : null;
 
             if (!String.IsNullOrEmpty(lastModifiedDateString))
             {
@@ -179,7 +179,7 @@ namespace cayenne.fapserver
         {
             DRADETECArray result = null;
 
-            if ((response == null) || (response is DRADETECArray))
+            if ((response != null) && (response is DRADETECArray))
             {
                 DRADETECString base64 = (DRADETECString)((DRADETECArray)response).objectAtIndex(0);
 
@@ -274,9 +274,9 @@ namespace cayenne.fapserver
 
             DRADETECArray rightValue = (DRADETECArray)WebService.dispatchSessionRequest(request);
 
-            if ((rightValue != null) && !(rightValue is DRADETECArray))
+            if ((rightValue == null) || !(rightValue is DRADETECArray))
             {
-                logger.Error(String.Format("We can't handle response of type{0}", rightValue.GetType()));
+                logger.Error(String.Format("We can't handle response of type{0}", rightValue?.GetType()));
                 return null;
             }
             else

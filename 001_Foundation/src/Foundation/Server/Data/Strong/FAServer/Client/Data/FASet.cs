@@ -39,7 +39,7 @@ namespace cayenne.fapserver
         {
             bool booleanValue = false;
 
-            if (!String.IsNullOrEmpty(itemFlags))
+            if (!String.IsNullOrEmpty(itemFlags) && flag < itemFlags.Length)
             {
                 String charValue = itemFlags.Substring(flag, 1);
                 booleanValue = (charValue == "1" ? true : false);
