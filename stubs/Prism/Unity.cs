@@ -12,7 +12,7 @@ namespace Microsoft.Practices.Unity
         T Resolve<T>();
     }
 
-    public class UnityContainer : IUnityContainer, Microsoft.Practices.ServiceLocation.IServiceLocator
+    public class UnityContainer : IUnityContainer
     {
         private readonly global::Unity.UnityContainer container = new global::Unity.UnityContainer();
 
@@ -36,6 +36,16 @@ namespace Microsoft.Practices.Unity
         public T Resolve<T>()
         {
             return container.Resolve<T>();
+        }
+    }
+
+    public class UnityServiceLocator : Microsoft.Practices.ServiceLocation.IServiceLocator
+    {
+        private readonly IUnityContainer container;
+
+        public UnityServiceLocator(IUnityContainer container)
+        {
+            this.container = container;
         }
 
         public T GetInstance<T>()

@@ -18,7 +18,7 @@ namespace FAPServerAdmin
         {
             base.OnStartup(e);
             UnityContainer container = new UnityContainer();
-            ServiceLocator.SetLocatorProvider(() => container);
+            ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
             container.RegisterInstance<IEventAggregator>(new EventAggregator());
             container.RegisterInstance<IRegionManager>(new RegionManager());
 

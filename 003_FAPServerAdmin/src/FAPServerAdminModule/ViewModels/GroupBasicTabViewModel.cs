@@ -73,12 +73,17 @@ namespace FAPServerAdminModule.ViewModels
             var load = Task.Factory.StartNew(() => { return dataService.Load(context); });
             load.ContinueWith(task =>
                 {
+                    FapProgressBar.Instance.HideProgressBar();
+                    if (task.IsFaulted)
+                    {
+                        Xceed.Wpf.Toolkit.MessageBox.Show(task.Exception.InnerException.Message, "FontAgent Pro");
+                        return;
+                    }
                     PermissionCollection = load.Result;
                     PermissionAddedCommand = new DelegateCommand<object>(OnPermissionAdded);
                     PermissionRemovedCommand = new DelegateCommand<object>(OnPermissionRemoved);
                     PopulatePermissions();
                     NotifyPropertyChanged("Permissions");
-                    FapProgressBar.Instance.HideProgressBar();
                 }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 

@@ -107,6 +107,11 @@ namespace FAPServerAdminModule.ViewModels
                 load.ContinueWith(task => 
                 { 
                     FapProgressBar.Instance.HideProgressBar();
+                    if (task.IsFaulted)
+                    {
+                        Connect();
+                        return;
+                    }
 
                     var groupModel = Collection.SourceCollection as Groups;
                     var existing = groupModel.Single(g => g.Gid == task.Result.Gid);

@@ -121,6 +121,11 @@ namespace FAPServerAdminModule.ViewModels
                 load.ContinueWith( (task) =>
                     {
                         FapProgressBar.Instance.HideProgressBar();
+                        if (task.IsFaulted)
+                        {
+                            Connect();
+                            return;
+                        }
                     
                         Users users = Collection.SourceCollection as Users;
 

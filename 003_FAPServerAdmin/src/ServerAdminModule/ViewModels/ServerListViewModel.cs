@@ -270,6 +270,7 @@ namespace FAPServerAdminModule.ViewModels
 
         protected void CancelChanges()
         {
+            this.SelectedItem = this.PreviousItem;
             Application.Current.Dispatcher.BeginInvoke(
                 DispatcherPriority.ContextIdle, new Action(delegate()
                 {

@@ -80,45 +80,52 @@ namespace FAPServerAdminModule
 
         private void DoUploadLibrary(object sender, DoWorkEventArgs e)
         {
+            BackgroundWorker worker = sender as BackgroundWorker;
             Object[] arg = e.Argument as Object[];
             FALibrary library = arg[0] as FALibrary;
             DRADETECArray uploadedFonts = arg[1] as DRADETECArray;
             DRADETECArray uploadedFontFiles = arg[2] as DRADETECArray;
 
             context.beginLongTransaction(library);
-            context.insertObject(library);
-            context.addFontsToLibrary(library, uploadedFonts);
-
-            DRADETECArray chunks = uploadedFontFiles.toArraysOfSize(5);
-            int endindex = 5 > uploadedFontFiles.count() ? uploadedFontFiles.count() : 5;
-            worker.ReportProgress(0, string.Format("Uploading {0} through {1} of {2}", 1, endindex, uploadedFontFiles.count()));
-            for (int i = 0; i < chunks.count(); i++)
+            try
             {
-                endindex = (i + 1) * 5 > uploadedFontFiles.count() ? uploadedFontFiles.count() : (i + 1) * 5;
-                worker.ReportProgress(((i + 1) * 100) / chunks.count(), string.Format("Uploading {0} through {1} of {2}", 5 * i + 1, endindex, uploadedFontFiles.count()));
-                DRADETECArray fontFiles = (DRADETECArray) chunks.objectAtIndex(i);
-                string base64EncodedData =
-                    FAFontFile.serializeBase64FileBytes(fontFiles);
-                int numberOfChunks = base64EncodedData.Length / kChunkSize;
-                int remainder = base64EncodedData.Length % kChunkSize;
+                context.insertObject(library);
+                context.addFontsToLibrary(library, uploadedFonts);
 
-                int j = 0;
-                for (; j < numberOfChunks; ++j)
+                DRADETECArray chunks = uploadedFontFiles.toArraysOfSize(5);
+                int endindex = 5 > uploadedFontFiles.count() ? uploadedFontFiles.count() : 5;
+                worker.ReportProgress(0, string.Format("Uploading {0} through {1} of {2}", 1, endindex, uploadedFontFiles.count()));
+                for (int i = 0; i < chunks.count(); i++)
                 {
-                    int offset = j * kChunkSize;
-                    string unencoded = base64EncodedData.Substring(offset, kChunkSize);
-                    context.uploadFontFileBytes(unencoded, j);
-                }
+                    endindex = (i + 1) * 5 > uploadedFontFiles.count() ? uploadedFontFiles.count() : (i + 1) * 5;
+                    worker.ReportProgress(((i + 1) * 100) / chunks.count(), string.Format("Uploading {0} through {1} of {2}", 5 * i + 1, endindex, uploadedFontFiles.count()));
+                    DRADETECArray fontFiles = (DRADETECArray) chunks.objectAtIndex(i);
+                    string base64EncodedData =
+                        FAFontFile.serializeBase64FileBytes(fontFiles);
+                    int numberOfChunks = base64EncodedData.Length / kChunkSize;
+                    int remainder = base64EncodedData.Length % kChunkSize;
 
-                if (remainder > 0)
-                {
-                    string unencoded = base64EncodedData.Substring(base64EncodedData.Length - remainder, remainder);
-                    context.uploadFontFileBytes(unencoded, j);
-                }
-                context.addFontFiles(library, fontFiles);
+                    int j = 0;
+                    for (; j < numberOfChunks; ++j)
+                    {
+                        int offset = j * kChunkSize;
+                        string unencoded = base64EncodedData.Substring(offset, kChunkSize);
+                        context.uploadFontFileBytes(unencoded, j);
+                    }
+
+                    if (remainder > 0)
+                    {
+                        string unencoded = base64EncodedData.Substring(base64EncodedData.Length - remainder, remainder);
+                        context.uploadFontFileBytes(unencoded, j);
+                    }
+                    context.addFontFiles(library, fontFiles);
                
+                }
             }
-            context.completeLongTransaction(library);
+            finally
+            {
+                context.completeLongTransaction(library);
+            }
             e.Result = library;
         }
 
@@ -173,47 +180,56 @@ namespace FAPServerAdminModule
 
             if (fonts.count() > 0)
                 worker.RunWorkerAsync(new Object[] { library, fonts, fontFilesInFonts });
+            else
+                FapProgressBar.Instance.HideProgressBar();
         }
 
         private void DoUploadFonts(object sender, DoWorkEventArgs e)
         {
+            BackgroundWorker worker = sender as BackgroundWorker;
             Object[] arg = e.Argument as Object[];
             FALibrary library = arg[0] as FALibrary;
             DRADETECArray fonts = arg[1] as DRADETECArray;
             DRADETECArray fontFiles = arg[2] as DRADETECArray;
 
             context.beginLongTransaction(library);
-            context.addFontsToLibrary(library, fonts);
-
-            DRADETECArray chunks = fontFiles.toArraysOfSize(5);
-            int endindex = 5 > fontFiles.count() ? fontFiles.count() : 5;
-            worker.ReportProgress(0, string.Format("Uploading {0} through {1} of {2}", 1, endindex, fontFiles.count()));
-            for (int i = 0; i < chunks.count(); i++)
+            try
             {
-                endindex = (i + 1) * 5 > fontFiles.count() ? fontFiles.count() : (i + 1) * 5;
-                worker.ReportProgress(((i + 1) * 100) / chunks.count(), string.Format("Uploading {0} through {1} of {2}", 5 * i + 1, endindex, fontFiles.count()));
-                DRADETECArray fontFilesInChunk = (DRADETECArray)chunks.objectAtIndex(i);
-                string base64EncodedData =
-                    FAFontFile.serializeBase64FileBytes(fontFilesInChunk);
-                int numberOfChunks = base64EncodedData.Length / kChunkSize;
-                int remainder = base64EncodedData.Length % kChunkSize;
+                context.addFontsToLibrary(library, fonts);
 
-                int j = 0;
-                for (; j < numberOfChunks; ++j)
+                DRADETECArray chunks = fontFiles.toArraysOfSize(5);
+                int endindex = 5 > fontFiles.count() ? fontFiles.count() : 5;
+                worker.ReportProgress(0, string.Format("Uploading {0} through {1} of {2}", 1, endindex, fontFiles.count()));
+                for (int i = 0; i < chunks.count(); i++)
                 {
-                    int offset = j * kChunkSize;
-                    string unencoded = base64EncodedData.Substring(offset, kChunkSize);
-                    context.uploadFontFileBytes(unencoded, j);
-                }
+                    endindex = (i + 1) * 5 > fontFiles.count() ? fontFiles.count() : (i + 1) * 5;
+                    worker.ReportProgress(((i + 1) * 100) / chunks.count(), string.Format("Uploading {0} through {1} of {2}", 5 * i + 1, endindex, fontFiles.count()));
+                    DRADETECArray fontFilesInChunk = (DRADETECArray)chunks.objectAtIndex(i);
+                    string base64EncodedData =
+                        FAFontFile.serializeBase64FileBytes(fontFilesInChunk);
+                    int numberOfChunks = base64EncodedData.Length / kChunkSize;
+                    int remainder = base64EncodedData.Length % kChunkSize;
 
-                if (remainder > 0)
-                {
-                    string unencoded = base64EncodedData.Substring(base64EncodedData.Length - remainder, remainder);
-                    context.uploadFontFileBytes(unencoded, j);
+                    int j = 0;
+                    for (; j < numberOfChunks; ++j)
+                    {
+                        int offset = j * kChunkSize;
+                        string unencoded = base64EncodedData.Substring(offset, kChunkSize);
+                        context.uploadFontFileBytes(unencoded, j);
+                    }
+
+                    if (remainder > 0)
+                    {
+                        string unencoded = base64EncodedData.Substring(base64EncodedData.Length - remainder, remainder);
+                        context.uploadFontFileBytes(unencoded, j);
+                    }
+                    context.addFontFiles(library, fontFilesInChunk);
                 }
-                context.addFontFiles(library, fontFilesInChunk);
             }
-            context.completeLongTransaction(library);
+            finally
+            {
+                context.completeLongTransaction(library);
+            }
             e.Result = library;
         }
 
@@ -232,12 +248,22 @@ namespace FAPServerAdminModule
         public void Completed(object sender, RunWorkerCompletedEventArgs e)
         {
             FapProgressBar.Instance.HideProgressBar();
+            if (e.Error != null)
+            {
+                Xceed.Wpf.Toolkit.MessageBox.Show(e.Error.Message, "FontAgent Pro");
+                return;
+            }
             eventAggregator.GetEvent<UploadLibraryCompleteEvent>().Publish(e.Result as FALibrary);
         }
 
         public void CompletedUploadFontsToLibrary(object sender, RunWorkerCompletedEventArgs e)
         {
             FapProgressBar.Instance.HideProgressBar();
+            if (e.Error != null)
+            {
+                Xceed.Wpf.Toolkit.MessageBox.Show(e.Error.Message, "FontAgent Pro");
+                return;
+            }
             eventAggregator.GetEvent<UploadFontsToLibraryCompleteEvent>().Publish(e.Result as FALibrary);
         }
     }

@@ -97,7 +97,7 @@ namespace FAPServerAdminModule.Controllers
                 IRegion inspectorRegion = this.regionManager.Regions[RegionNames.InspectorRegion];
                 if (inspectorRegion != null)
                 {
-                    foreach (object view in inspectorRegion.ActiveViews)
+                    foreach (object view in inspectorRegion.ActiveViews.ToList())
                     {
                         inspectorRegion.Deactivate(view);
                     }
@@ -204,7 +204,7 @@ namespace FAPServerAdminModule.Controllers
                 IRegion childWindowRegion = this.regionManager.Regions[RegionNames.ChildWindowRegion];
                 if (childWindowRegion != null)
                 {
-                    foreach (object view1 in childWindowRegion.ActiveViews)
+                    foreach (object view1 in childWindowRegion.ActiveViews.ToList())
                     {
                         childWindowRegion.Deactivate(view1);
                         childWindowRegion.Remove(view1);

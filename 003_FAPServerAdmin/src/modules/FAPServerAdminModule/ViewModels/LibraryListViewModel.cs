@@ -97,6 +97,11 @@ namespace FAPServerAdminModule.ViewModels
                     (task) =>
                     {
                         FapProgressBar.Instance.HideProgressBar();
+                        if (task.IsFaulted)
+                        {
+                            Connect();
+                            return;
+                        }
                         var collection = Collection.SourceCollection as Libraries;
                         var found = collection.Single(g => { return g.Gid == library.Gid; });
                         var index = collection.IndexOf(found);

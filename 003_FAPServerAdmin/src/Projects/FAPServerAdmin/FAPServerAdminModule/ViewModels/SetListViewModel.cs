@@ -87,6 +87,10 @@ eventAggregator.GetEvent<SetSelectedEvent>().Publish(this.Collection.CurrentItem
 
         task.ContinueWith((task2) => {
           FapProgressBar.Instance.HideProgressBar();
+          if (task2.IsFaulted) {
+            this.Connect();
+            return;
+          }
           Sets sets = (object)this.Collection.SourceCollection as Sets;
           var previousSet = sets.Single(u => u.Gid == task2.Result.Gid);
           int index = sets.IndexOf(previousSet);
