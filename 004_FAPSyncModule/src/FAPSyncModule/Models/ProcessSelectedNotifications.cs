@@ -121,6 +121,7 @@ public class ProcessSelectedNotifications
       model.ClientContext.CloseDB();
       logger.Error(e.Message);
       logger.Error(e.StackTrace);
+      throw;
     }
     finally {
       model.ClientContext.CloseDB();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Microsoft.Practices.Prism.PubSubEvents;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
@@ -41,7 +42,7 @@ internal class SynchronizationService : ISynchronizationService {
     if (server != null) {
       IRegion inspectorRegion = regionManager.Regions["InspectorRegion"];
       if (inspectorRegion != null) {
-        foreach (var instance in inspectorRegion.ActiveViews) {
+        foreach (var instance in inspectorRegion.ActiveViews.ToList()) {
           inspectorRegion.Deactivate(instance);
         }
       }

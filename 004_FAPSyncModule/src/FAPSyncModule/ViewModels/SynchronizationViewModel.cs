@@ -182,12 +182,17 @@ public class SynchronizationViewModel : ViewModel
         }
       } catch (Exception e) {
         logger.Error(e.Message);
+        throw;
       }
       AssignedObjects = deepCopy;
       GetLocalObjects();
     });
     progressReporter.RegisterContinuation(taskSynLocal, () => {
       FapProgressBar.Instance.HideProgressBar();
+      if (taskSynLocal.IsFaulted) {
+        Xceed.Wpf.Toolkit.MessageBox.Show(taskSynLocal.Exception.InnerException.Message, "FontAgent Pro", MessageBoxButton.OK, MessageBoxImage.None);
+        return;
+      }
       PopulateNotifications();
     });
   }
@@ -364,6 +369,10 @@ public class SynchronizationViewModel : ViewModel
     });
     progressReporter.RegisterContinuation(task, () => {
       FapProgressBar.Instance.HideProgressBar();
+      if (task.IsFaulted) {
+        Xceed.Wpf.Toolkit.MessageBox.Show(task.Exception.InnerException.Message, "FontAgent Pro", MessageBoxButton.OK, MessageBoxImage.None);
+        return;
+      }
       service.Close();
       Application.Current.Shutdown();
     });
