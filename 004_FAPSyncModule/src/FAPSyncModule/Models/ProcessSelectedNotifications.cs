@@ -136,18 +136,17 @@ public class ProcessSelectedNotifications
     if (filteredFAFontFiles.count() > 0) {
       DRADETECArray chunkedFonts = filteredFAFontFiles.toArraysOfSize(fileChunkSize);
       for (int chunk = 0; chunk < chunkedFonts.count(); ++chunk) {
-        var  c0 = chunk*fileChunkSize;
-        var  c1 = (chunk+1)*fileChunkSize;
-        if (c1 > filteredFAFontFiles.count()) {
-          c1 = filteredFAFontFiles.count();
+        var  chunkStart = chunk*fileChunkSize;
+        var  chunkEnd = (chunk+1)*fileChunkSize;
+        if (chunkEnd > filteredFAFontFiles.count()) {
+          chunkEnd = filteredFAFontFiles.count();
         }
-        var msg = "Downloading " + (c0+1).ToString() + " thru " + c1.ToString() + " of " + filteredFAFontFiles.count().ToString();
+        var msg = "Downloading " + (chunkStart+1).ToString() + " thru " + chunkEnd.ToString() + " of " + filteredFAFontFiles.count().ToString();
         logger.Debug(msg);
         ReportProgress(msg);
         DRADETECArray ffs = (DRADETECArray)chunkedFonts.objectAtIndex(chunk);
         model.Context.downloadFontFiles(ffs, baseEO.objectURL());
-        ((FACLibrary)(object)baseEO).writeFontFilesToTmpPath(ffs);
-        ffs = null;
+        ((FACLibrary)baseEO).writeFontFilesToTmpPath(ffs);
       }
     }
   }

@@ -59,7 +59,7 @@ public class SynchronizationViewModel : ViewModel
     }
     set {
       server = value;
-      Context = ((Server)server).DataContext as FAServerDataContext;
+      Context = server.DataContext as FAServerDataContext;
       NotifyPropertyChanged("Server");
     }
   }
@@ -110,7 +110,7 @@ public class SynchronizationViewModel : ViewModel
     set { notificationCollection = value; }
   }
 
-  // ----- conmmands -----
+  // ----- commands -----
   public ICommand SynchronizeCommand { get; private set; }
   public ICommand CloseCommand { get; private set; }
 
