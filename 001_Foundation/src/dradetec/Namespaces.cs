@@ -5,5 +5,4 @@ namespace dradetec.exceptions { }
 namespace dradetec.util { }
 namespace dradetec.predicate { }
 namespace dradetec.sortorder { }
-namespace dradetec.easyJdataJKit { }
 namespace dradetec.interfaces { }

@@ -7,7 +7,6 @@
 namespace cayenne.fapserver.auto {
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using dradetec.easyJdataJKit;
 using dradetec.eof;
 using dradetec.foundation;
 

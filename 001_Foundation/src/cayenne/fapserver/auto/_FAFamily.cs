@@ -5,7 +5,6 @@
 //***************************************************************
 
 namespace cayenne.fapserver.auto {
-using dradetec.easyJdataJKit;
 using dradetec.eof;
 using dradetec.foundation;
 
