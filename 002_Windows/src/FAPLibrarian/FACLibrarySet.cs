@@ -52,14 +52,14 @@ namespace FAPLibrarian
             if (aValue is FALibrary)
             {
                 if (aValue is FACLibrary)
-                    _baseEO = (FACLibrary)aValue;
+                    _baseEO = aValue;
                 else
                     _baseEO = FACLibrary.toFACLibrary((FALibrary)aValue);
             }
             else if (aValue is FASet)
             {
                 if (aValue is FACSet)
-                    _baseEO = (FACSet)aValue;
+                    _baseEO = aValue;
                 else
                     _baseEO = FACSet.toFACSet((FASet)aValue);
             }

@@ -47,21 +47,21 @@ namespace FAPLibrarian
         //
         public static FACSet toFACSet(FASet aValue)
         {
-            FACSet abk = new FACSet();
+            FACSet set = new FACSet();
 
-            abk.gid = aValue.gid;
-            abk.itemDisplayName = aValue.itemDisplayName;
-            abk.itemFlags = aValue.itemFlags;
-            abk.itemDescription = aValue.itemDescription;
+            set.gid = aValue.gid;
+            set.itemDisplayName = aValue.itemDisplayName;
+            set.itemFlags = aValue.itemFlags;
+            set.itemDescription = aValue.itemDescription;
 
             DRADETECArray fonts = aValue.getFonts();
             if (null == fonts)
                 fonts = new DRADETECArray();
-            abk.setValueForKey(fonts, "fonts");
+            set.setValueForKey(fonts, "fonts");
 
             logger.Debug("Cloned set with " + fonts.count() + "\" fonts");
 
-            return (abk);
+            return (set);
         }
 
 	//
