@@ -33,13 +33,13 @@ namespace FAPServerAdminModule
         public void UploadLibraries(List<FAPLibrary> libraries)
         {
             clientContext.OpenDB();
-            foreach(FAPLibrary libray in libraries)
+            foreach(FAPLibrary localLibrary in libraries)
             {
                 FALibrary library = new FALibrary();
                 library.gid = Guid.NewGuid().ToString().ToUpper();
-                library.itemDisplayName = libray.DisplayName;
+                library.itemDisplayName = localLibrary.DisplayName;
 
-                List<FAWFont> fonts = clientContext.getFontsInLibraryByName(libray.DisplayName);
+                List<FAWFont> fonts = clientContext.getFontsInLibraryByName(localLibrary.DisplayName);
                 DRADETECArray uploadedFonts = new DRADETECArray();
                 DRADETECArray uploadedFontFiles = new DRADETECArray();
                 foreach(FAWFont font in fonts)
@@ -109,14 +109,14 @@ namespace FAPServerAdminModule
                     for (; j < numberOfChunks; ++j)
                     {
                         int offset = j * kChunkSize;
-                        string unencoded = base64EncodedData.Substring(offset, kChunkSize);
-                        context.uploadFontFileBytes(unencoded, j);
+                        string encodedChunk = base64EncodedData.Substring(offset, kChunkSize);
+                        context.uploadFontFileBytes(encodedChunk, j);
                     }
 
                     if (remainder > 0)
                     {
-                        string unencoded = base64EncodedData.Substring(base64EncodedData.Length - remainder, remainder);
-                        context.uploadFontFileBytes(unencoded, j);
+                        string encodedChunk = base64EncodedData.Substring(base64EncodedData.Length - remainder, remainder);
+                        context.uploadFontFileBytes(encodedChunk, j);
                     }
                     context.addFontFiles(library, fontFiles);
                
@@ -214,14 +214,14 @@ namespace FAPServerAdminModule
                     for (; j < numberOfChunks; ++j)
                     {
                         int offset = j * kChunkSize;
-                        string unencoded = base64EncodedData.Substring(offset, kChunkSize);
-                        context.uploadFontFileBytes(unencoded, j);
+                        string encodedChunk = base64EncodedData.Substring(offset, kChunkSize);
+                        context.uploadFontFileBytes(encodedChunk, j);
                     }
 
                     if (remainder > 0)
                     {
-                        string unencoded = base64EncodedData.Substring(base64EncodedData.Length - remainder, remainder);
-                        context.uploadFontFileBytes(unencoded, j);
+                        string encodedChunk = base64EncodedData.Substring(base64EncodedData.Length - remainder, remainder);
+                        context.uploadFontFileBytes(encodedChunk, j);
                     }
                     context.addFontFiles(library, fontFilesInChunk);
                 }

@@ -198,16 +198,14 @@ namespace FAPServerAdminModule.Controllers
         {
             if (context is FAServerDataContext)
             {
-                var contentRegion = regionManager.Regions[RegionNames.ContentRegion];
-                var view = contentRegion.ActiveViews.FirstOrDefault();
 
                 IRegion childWindowRegion = this.regionManager.Regions[RegionNames.ChildWindowRegion];
                 if (childWindowRegion != null)
                 {
-                    foreach (object view1 in childWindowRegion.ActiveViews.ToList())
+                    foreach (object childView in childWindowRegion.ActiveViews.ToList())
                     {
-                        childWindowRegion.Deactivate(view1);
-                        childWindowRegion.Remove(view1);
+                        childWindowRegion.Deactivate(childView);
+                        childWindowRegion.Remove(childView);
                     }
                     ClientLibraryListView clientLibraryView = childWindowRegion.GetView("ClientLibraryListView") as ClientLibraryListView;
                     if (clientLibraryView != null)

@@ -155,19 +155,19 @@ namespace FAPServerAdminModule.Controllers
         /// <param name="library"></param>
         private void LibrarySelected(IEntity library)
         {
-            var inspectorRregion = regionManager.Regions[RegionNames.InspectorRegion];
-            if (inspectorRregion != null)
+            var inspectorRegion = regionManager.Regions[RegionNames.InspectorRegion];
+            if (inspectorRegion != null)
             {
-                var libraryView = inspectorRregion.GetView("LibraryInspectorView") as LibraryInspectorView;
+                var libraryView = inspectorRegion.GetView("LibraryInspectorView") as LibraryInspectorView;
                 if (libraryView == null)
                 {
                     libraryView = container.Resolve<LibraryInspectorView>();
-                    inspectorRregion.Add(libraryView, "LibraryInspectorView");
-                    inspectorRregion.Activate(libraryView);
+                    inspectorRegion.Add(libraryView, "LibraryInspectorView");
+                    inspectorRegion.Activate(libraryView);
                 }
                 else
                 {
-                    inspectorRregion.Activate(libraryView);
+                    inspectorRegion.Activate(libraryView);
                 }
 
                 var libraryInspectorViewModel = libraryView.DataContext as LibraryInspectorViewModel;
@@ -185,20 +185,20 @@ namespace FAPServerAdminModule.Controllers
             var inspectorRegion = regionManager.Regions[RegionNames.InspectorRegion];
             if (inspectorRegion != null)
             {
-                var libraryView = inspectorRegion.GetView("FontInspectorView") as FontInspectorView;
-                if (libraryView == null)
+                var fontView = inspectorRegion.GetView("FontInspectorView") as FontInspectorView;
+                if (fontView == null)
                 {
-                    libraryView = container.Resolve<FontInspectorView>();
-                    inspectorRegion.Add(libraryView, "FontInspectorView");
-                    inspectorRegion.Activate(libraryView);
+                    fontView = container.Resolve<FontInspectorView>();
+                    inspectorRegion.Add(fontView, "FontInspectorView");
+                    inspectorRegion.Activate(fontView);
                 }
                 else
                 {
-                    inspectorRegion.Activate(libraryView);
+                    inspectorRegion.Activate(fontView);
                 }
-                var libraryInspectorViewModel = libraryView.DataContext as FontInspectorViewModel;
-                if (libraryInspectorViewModel != null)
-                    libraryInspectorViewModel.Fonts = fonts;
+                var fontInspectorViewModel = fontView.DataContext as FontInspectorViewModel;
+                if (fontInspectorViewModel != null)
+                    fontInspectorViewModel.Fonts = fonts;
             }
         }
 

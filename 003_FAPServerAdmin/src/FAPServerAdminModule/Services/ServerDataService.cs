@@ -92,9 +92,9 @@ namespace FAPServerAdminModule.Services
             }
             else //Simulate an Update function
             {
-                System.Reflection.PropertyInfo[] myProperties = server.GetType().GetProperties(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+                System.Reflection.PropertyInfo[] properties = server.GetType().GetProperties(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
 
-                foreach (System.Reflection.PropertyInfo p in myProperties)
+                foreach (System.Reflection.PropertyInfo p in properties)
                 {
                     if (p.CanWrite)
                     {

@@ -62,7 +62,6 @@ namespace FAPServerAdminModule.ViewModels
 
             DonotUpdate = false;
 
-            IRegion r = regionManager.Regions["ContentRegion"];
             
             Libraries libs = new Libraries(new List<ILibrary>());
 

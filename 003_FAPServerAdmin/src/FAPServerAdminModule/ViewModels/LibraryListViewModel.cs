@@ -50,10 +50,10 @@ namespace FAPServerAdminModule.ViewModels
                 var list = context.GetLibraries();
                 if (list.Count > 0)
                 {
-                    var tmp = list[0];
-                    var fonts = tmp.Fonts;
-                    var groups = tmp.Groups;
-                    var licences = tmp.FontLicenses;
+                    var firstLibrary = list[0];
+                    var fonts = firstLibrary.Fonts;
+                    var groups = firstLibrary.Groups;
+                    var licences = firstLibrary.FontLicenses;
                 }
                 return list;
             });

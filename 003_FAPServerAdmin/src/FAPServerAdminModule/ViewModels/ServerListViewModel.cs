@@ -101,10 +101,10 @@ namespace FAPServerAdminModule.ViewModels
 			localserver.AutoLogin = FapProperties.Instance.AutoLogin;
 			localserver.IsSelected = true;
 
-			Models.Servers fakeServers = dataService.Load();
+			Models.Servers loadedServers = dataService.Load();
 			dataService.AddServer(localserver);
 
-			this.Servers = CollectionViewSource.GetDefaultView(fakeServers) as ICollectionView;
+			this.Servers = CollectionViewSource.GetDefaultView(loadedServers);
 			ObservableCollection<Server> serverList = this.Servers.SourceCollection as ObservableCollection<Server>;
 			var selectedServers = from Server serv in serverList
 								  where serv.IsSelected == true

@@ -34,13 +34,13 @@ namespace FAPServerAdminModule.ViewModels {
         this.set = value;
 
         if (this.set != null) {
-          var collecttionView = CollectionViewSource.GetDefaultView(this.Set.Fonts);
+          var collectionView = CollectionViewSource.GetDefaultView(this.Set.Fonts);
           this.GroupingColumns.CollectionChanged += (s, e) => {
-            collecttionView.GroupDescriptions.Clear();
+            collectionView.GroupDescriptions.Clear();
             foreach (var groupingColumn in this.GroupingColumns) {
-              collecttionView.GroupDescriptions.Add(new PropertyGroupDescription(groupingColumn));
+              collectionView.GroupDescriptions.Add(new PropertyGroupDescription(groupingColumn));
             }
-            collecttionView.Refresh();
+            collectionView.Refresh();
           };
         }
         NotifyPropertyChanged("Set");

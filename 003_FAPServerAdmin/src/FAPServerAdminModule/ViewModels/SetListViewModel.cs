@@ -91,7 +91,7 @@ eventAggregator.GetEvent<SetSelectedEvent>().Publish(this.Collection.CurrentItem
             this.Connect();
             return;
           }
-          Sets sets = (object)this.Collection.SourceCollection as Sets;
+          Sets sets = this.Collection.SourceCollection as Sets;
           var previousSet = sets.Single(u => u.Gid == task2.Result.Gid);
           int index = sets.IndexOf(previousSet);
           sets[index] = set;
@@ -104,7 +104,7 @@ eventAggregator.GetEvent<SetSelectedEvent>().Publish(task2.Result as IEntity);
 
     private void OnAdd(bool add) {
       
-        Sets sets = (object)this.Collection.SourceCollection as Sets;
+        Sets sets = this.Collection.SourceCollection as Sets;
 
         if (add) {
           ISet newSet = this.context.CreateSet(null);
