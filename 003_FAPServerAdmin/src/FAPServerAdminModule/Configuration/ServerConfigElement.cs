@@ -101,14 +101,12 @@ namespace FAPServerAdminModule.Configuration
 
         protected override bool SerializeElement(System.Xml.XmlWriter writer, bool serializeCollectionKey)
         {
-            bool flag = base.SerializeElement(writer, serializeCollectionKey);
-            return flag;
+            return base.SerializeElement(writer, serializeCollectionKey);
         }
 
         protected override bool IsModified()
         {
-            bool flag = base.IsModified();
-            return flag;
+            return base.IsModified();
         }
     }
 }

@@ -15,8 +15,7 @@ namespace FAPServerAdminModule.Configuration
         {
             get
             {
-                ServerCollection serverCollection = (ServerCollection)base["servers"];
-                return serverCollection;
+                return (ServerCollection)base["servers"];
             }
         }
 
@@ -28,8 +27,7 @@ namespace FAPServerAdminModule.Configuration
         protected override string SerializeSection(ConfigurationElement parentElement,
             string name, ConfigurationSaveMode saveMode)
         {
-            string str = base.SerializeSection(parentElement, name, saveMode);
-            return str;
+            return base.SerializeSection(parentElement, name, saveMode);
         }
     }
 }

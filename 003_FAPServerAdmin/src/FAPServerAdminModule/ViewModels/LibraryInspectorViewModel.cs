@@ -116,17 +116,17 @@ namespace FAPServerAdminModule.ViewModels
             if (this.Library.UpdateActions != null)
             {
                 var list = Library.UpdateActions;
-                var imports = new List<object>();
-                for (var i = 0; i < ((List<object>)Library.UpdateActions).Count; i++)
+                var fontAdds = new List<object>();
+                for (var i = 0; i < Library.UpdateActions.Count; i++)
                 {
                     var updateAction = (IDDEOBaseUpdate)list[i];
                     if (updateAction.isAddTo() && updateAction.Argument is IFont)
                     {
                         updateArgumentList.addObject(updateAction.Argument);
-                        imports.Add(updateAction);
+                        fontAdds.Add(updateAction);
                     }
                 }
-                imports.ForEach(a => ((List<object>)Library.UpdateActions).Remove(a));
+                fontAdds.ForEach(a => Library.UpdateActions.Remove(a));
                 context.UpdateObject(this.Library);
                 if (updateArgumentList.count() > 0)
                 {
