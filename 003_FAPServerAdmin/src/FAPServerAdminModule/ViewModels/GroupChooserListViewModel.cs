@@ -61,7 +61,7 @@ namespace FAPServerAdminModule.ViewModels
 
             foreach (FAGroup group in Groups)
             {
-                if (((IDDEOBase)group).IsSelected)
+                if (group.IsSelected)
                 {
                     checkedGroups.Add(group);
                 }

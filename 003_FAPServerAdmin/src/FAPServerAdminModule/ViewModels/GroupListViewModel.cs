@@ -115,8 +115,8 @@ namespace FAPServerAdminModule.ViewModels
 
                     var groupModel = Collection.SourceCollection as Groups;
                     var existing = groupModel.Single(g => g.Gid == task.Result.Gid);
-                    int x = groupModel.IndexOf(existing);
-                    groupModel[x] = group;
+                    int index = groupModel.IndexOf(existing);
+                    groupModel[index] = group;
                     Collection.Refresh();
 
                     Connect();

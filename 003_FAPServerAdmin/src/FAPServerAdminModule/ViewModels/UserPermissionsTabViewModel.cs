@@ -73,7 +73,7 @@ namespace FAPServerAdminModule.ViewModels
                     permission.IsEnabled = enablePermissions;
                 }
 
-                ((IDDEOBase)User).IsDirty = false;
+                User.IsDirty = false;
 
                 Permissions.Refresh();
             }
@@ -82,13 +82,13 @@ namespace FAPServerAdminModule.ViewModels
         private void OnPermissionAdded(Object permission)
         {
             User.addToPermissions( (FAPermission)permission );
-            ((IDDEOBase)User).IsDirty = true;
+            User.IsDirty = true;
         }
 
         private void OnPermissionRemoved(Object permission)
         {
             User.removeFromPermissions( (FAPermission) permission );
-            ((IDDEOBase)User).IsDirty = true;
+            User.IsDirty = true;
         }
 
         private bool EnablePermissions()
