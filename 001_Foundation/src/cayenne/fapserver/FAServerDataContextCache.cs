@@ -198,9 +198,7 @@ namespace cayenne.fapserver
         {
             DRADETECRequest request = new DRADETECRequest("joinWithName:objectURL:", new object[] { new DRADETECString(joinName), receiver.objectURL() });
 
-            DRADETECArray rightValue = (DRADETECArray)WebService.dispatchSessionRequest(request);
-
-            DRADETECArray response = rightValue;
+            DRADETECArray response = (DRADETECArray)WebService.dispatchSessionRequest(request);
 
             DRADETECString base64 = (DRADETECString)response.objectAtIndex(0);
 
@@ -209,9 +207,7 @@ namespace cayenne.fapserver
 
             string xml = UTF8Encoding.UTF8.GetString(unzippedBytes);
 
-            rightValue = (DRADETECArray)DRADETECDecoder.decodeRootObjectFromXML(xml);
-
-            return rightValue;
+            return (DRADETECArray)DRADETECDecoder.decodeRootObjectFromXML(xml);
         }
 
         public DRADETECDictionary FetchFingerPrint(String joinName, IDDEOBase receiver)
@@ -224,19 +220,14 @@ namespace cayenne.fapserver
             objectURL.setValueForKey(metaInfo, "metaInfo");
 
             DRADETECRequest request = new DRADETECRequest("joinWithName:objectURL:", new object[] { new DRADETECString(joinName), objectURL });
-            DRADETECArray rightValue = (DRADETECArray)WebService.dispatchSessionRequest(request);
+            DRADETECArray response = (DRADETECArray)WebService.dispatchSessionRequest(request);
 
-            if (rightValue == null)
+            if (response == null)
             {
                 return new DRADETECDictionary();
             }
 
-            if (rightValue == null)
-            {
-                return new DRADETECDictionary();
-            }
-
-            DRADETECString joinMetaInfo = (DRADETECString)rightValue.objectAtIndex(0);
+            DRADETECString joinMetaInfo = (DRADETECString)response.objectAtIndex(0);
             byte[] buffer = Base64.decode(joinMetaInfo.value());
             DRADETECDictionary result = (DRADETECDictionary)DRADETECDecoder.decodeRootObjectFromBytes(buffer);
             if (result == null)
@@ -251,9 +242,9 @@ namespace cayenne.fapserver
                 return new DRADETECDictionary();
             }
 
-            gidMD5Hash = (DRADETECString)result.valueForKey("lastModifiedDate");
+            DRADETECString lastModifiedDate = (DRADETECString)result.valueForKey("lastModifiedDate");
 
-            if ((gidMD5Hash == null) || (gidMD5Hash.value().Length == 0))
+            if ((lastModifiedDate == null) || (lastModifiedDate.value().Length == 0))
             {
                 return new DRADETECDictionary();
             }
@@ -272,16 +263,16 @@ namespace cayenne.fapserver
 
             DRADETECRequest request = new DRADETECRequest("joinWithName:objectURL:", new object[] { new DRADETECString(joinName), objectURL });
 
-            DRADETECArray rightValue = (DRADETECArray)WebService.dispatchSessionRequest(request);
+            DRADETECArray response = (DRADETECArray)WebService.dispatchSessionRequest(request);
 
-            if ((rightValue == null) || !(rightValue is DRADETECArray))
+            if ((response == null) || !(response is DRADETECArray))
             {
-                logger.Error(String.Format("We can't handle response of type{0}", rightValue?.GetType()));
+                logger.Error(String.Format("We can't handle response of type{0}", response?.GetType()));
                 return null;
             }
             else
             {
-                DRADETECString joinMetaInfo = (DRADETECString)rightValue.objectAtIndex(0);
+                DRADETECString joinMetaInfo = (DRADETECString)response.objectAtIndex(0);
                 DRADETECArray gids = new DRADETECArray();
 
                 if (!String.IsNullOrEmpty(joinMetaInfo.value()))
@@ -303,8 +294,8 @@ namespace cayenne.fapserver
         public DRADETECArray FetchAllMissing(String joinName, IDDEOBase receiver, DRADETECArray existingObjects)
         {
             Comparison<IDDEOBase> c = new Comparison<IDDEOBase>(IDDEOBase.CompareLastModified);
-            DRADETECArray L = existingObjects.Sort(c);
-            IDDEOBase mostUpToDateEOBase = (IDDEOBase)L.objectAtIndex(L.count() - 1);
+            DRADETECArray sortedObjects = existingObjects.Sort(c);
+            IDDEOBase mostUpToDateEOBase = (IDDEOBase)sortedObjects.objectAtIndex(sortedObjects.count() - 1);
 
             DRADETECString lastModified = new DRADETECString((string)mostUpToDateEOBase.valueForKey("lastModified"));
 
@@ -429,10 +420,9 @@ namespace cayenne.fapserver
                 {
                     Comparison<IDDEOBase> c = new Comparison<IDDEOBase>(IDDEOBase.CompareLastModified);
 
-                    DRADETECArray L = objects.Sort(c);
+                    DRADETECArray sortedObjects = objects.Sort(c);
 
-                    Object o = L.objectAtIndex(L.count() - 1);
-                    IDDEOBase lastEO = (IDDEOBase)o;
+                    IDDEOBase lastEO = (IDDEOBase)sortedObjects.objectAtIndex(sortedObjects.count() - 1);
 
                     WriteLastModified(joinName, receiver, DateTime.Parse(lastEO.LastModifiedDate));
                 }
