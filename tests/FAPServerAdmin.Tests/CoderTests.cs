@@ -67,7 +67,7 @@ namespace FAPServerAdmin.Tests
         }
 
         [Fact]
-        public void GzipThenBase64IsReadBackByUnziped()
+        public void GzipThenBase64IsReadBackByUnzipped()
         {
             byte[] text = Encoding.UTF8.GetBytes("<dradetec class=\"DRADETECArray\" version=\"1.1\">\n</dradetec>\n");
             MemoryStream zipped = new MemoryStream();
@@ -77,9 +77,9 @@ namespace FAPServerAdmin.Tests
             }
             string payload = Base64.encodeToString(zipped.ToArray(), true);
 
-            Assert.Equal(text, DRADETECUtil.unziped(Base64.decode(payload)));
+            Assert.Equal(text, DRADETECUtil.unzipped(Base64.decode(payload)));
             DRADETECData data = new DRADETECData(text);
-            data.appendData(new DRADETECData().uzipedValue());
+            data.appendData(new DRADETECData().unzippedValue());
             Assert.Equal(text, data.value());
         }
 

@@ -62,12 +62,10 @@ namespace cayenne.fapserver
                 string b64 = Base64.encodeToString(fontFile.FileBytes, false);
 
                 string payload = !String.IsNullOrEmpty(b64) ? b64 : String.Empty;
-                int paloadLength = payload.Length;
-                int metaLength = 141;
-                metaLength += paloadLength;
+                int payloadLength = payload.Length;
 
                 // fontFileGID.length ... 128
-                sb.AppendFormat("{0,128}:{1:D12}{2}", fontFile.gid, paloadLength, payload);
+                sb.AppendFormat("{0,128}:{1:D12}{2}", fontFile.gid, payloadLength, payload);
             }
 
             return sb.ToString();

@@ -184,7 +184,7 @@ namespace cayenne.fapserver
                 DRADETECString base64 = (DRADETECString)((DRADETECArray)response).objectAtIndex(0);
 
                 byte[] zippedBytes = Base64.decode(base64.value());
-                byte[] unzippedBytes = DRADETECUtil.unziped(zippedBytes);
+                byte[] unzippedBytes = DRADETECUtil.unzipped(zippedBytes);
 
                 String xml = UTF8Encoding.UTF8.GetString(unzippedBytes);
 
@@ -203,7 +203,7 @@ namespace cayenne.fapserver
             DRADETECString base64 = (DRADETECString)response.objectAtIndex(0);
 
             byte[] zippedBytes = Base64.decode(base64.value());
-            byte[] unzippedBytes = DRADETECUtil.unziped(zippedBytes);
+            byte[] unzippedBytes = DRADETECUtil.unzipped(zippedBytes);
 
             string xml = UTF8Encoding.UTF8.GetString(unzippedBytes);
 

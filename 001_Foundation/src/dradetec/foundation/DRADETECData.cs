@@ -64,14 +64,14 @@ namespace dradetec.foundation
             _value = aValue;
         }
 
-        public DRADETECData uzipedValue()
+        public DRADETECData unzippedValue()
         {
             if (_value == null)
             {
                 return new DRADETECData();
             }
 
-            return new DRADETECData(DRADETECUtil.unziped(_value));
+            return new DRADETECData(DRADETECUtil.unzipped(_value));
         }
 
         public string stringValue()

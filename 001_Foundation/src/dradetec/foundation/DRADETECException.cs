@@ -33,8 +33,8 @@ namespace dradetec.foundation
                 if (key.Equals("reason"))
                 {
                     DRADETECString reason = (DRADETECString)o;
-                    DRADETECString _64 = reason.base64Encoded();
-                    _64.encodeObject(encoder, key + "_base64", shift + 1);
+                    DRADETECString reasonBase64 = reason.base64Encoded();
+                    reasonBase64.encodeObject(encoder, key + "_base64", shift + 1);
                 }
                 else if (key.Equals("name"))
                 {

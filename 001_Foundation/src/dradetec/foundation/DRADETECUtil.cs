@@ -11,7 +11,7 @@ namespace dradetec.foundation
             return e.ToString();
         }
 
-        public static byte[] unziped(byte[] aValue)
+        public static byte[] unzipped(byte[] aValue)
         {
             using(MemoryStream result = new MemoryStream())
             using(GZipStream zip = new GZipStream(new MemoryStream(aValue), CompressionMode.Decompress))
