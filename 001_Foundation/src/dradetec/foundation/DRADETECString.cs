@@ -98,9 +98,9 @@ namespace dradetec.foundation
 		{
 			if (_value != null) {
 
-				byte[] tmp = DRADETECBase64.base64Decode(_value);
+				byte[] bytes = DRADETECBase64.base64Decode(_value);
 				
-				return new DRADETECString (System.Text.Encoding.UTF8.GetString(tmp));
+				return new DRADETECString (System.Text.Encoding.UTF8.GetString(bytes));
 			}
 			else {
 				return null;
@@ -111,9 +111,9 @@ namespace dradetec.foundation
 		{
 			if (_value != null) {
 				
-				string tmp = DRADETECBase64.base64Encode(System.Text.Encoding.UTF8.GetBytes (_value));
+				string encoded = DRADETECBase64.base64Encode(System.Text.Encoding.UTF8.GetBytes (_value));
 
-				return new DRADETECString (tmp);
+				return new DRADETECString (encoded);
 			}
 			else {
 				return null;
@@ -133,7 +133,7 @@ namespace dradetec.foundation
 			string[] names= new string[] { 
 				"bytes", "KB", "MB", "GB", "TB", "XX"
 			};
-			int	[] sizes = new int[6];
+			int[] sizes = new int[maxcount];
 			int next_size = 0;
 			int div = 1024;
 			string ret = "";
@@ -146,12 +146,12 @@ namespace dradetec.foundation
 
 				int i = aFileSize;
 				int last = i/div;
-				int tmpres = 0;
+				int fraction = 0;
 			
 				while (last>0 && next_size < maxcount) {
 				
 					sizes[next_size] = last;
-					tmpres = (i - last*div) * 1000 / div;
+					fraction = (i - last*div) * 1000 / div;
 					next_size++;
 					i = last;
 					last = i/div;
@@ -159,32 +159,32 @@ namespace dradetec.foundation
 				
 				last = sizes[next_size-1];
 				if (last>100) {
-					tmpres=0;
+					fraction=0;
 				}
 				else {
-					if (tmpres<10) {
-						tmpres = 0;
+					if (fraction<10) {
+						fraction = 0;
 					}
 				}
 				
 				// Suppress 3-rd number if less than 10
-				if (tmpres!=0) {
-					string tmp_str = last + "." + string.Format ("{0:D3}", tmpres);
-					if (tmp_str.Length > 4) {
-						tmp_str = tmp_str.Substring(0, 4); /*skip me here*/
+				if (fraction!=0) {
+					string sizeText = last + "." + string.Format ("{0:D3}", fraction);
+					if (sizeText.Length > 4) {
+						sizeText = sizeText.Substring(0, 4); /*skip me here*/
 					} /*skip last zeroces*/
 					
-					int temp_len = tmp_str.Length -1;
-					for (; temp_len>=0 && tmp_str.Length>0 && tmp_str[temp_len] =='0'; ) {
-						tmp_str = tmp_str.Substring(0, temp_len);
-						temp_len--;
+					int lastIndex = sizeText.Length -1;
+					for (; lastIndex>=0 && sizeText.Length>0 && sizeText[lastIndex] =='0'; ) {
+						sizeText = sizeText.Substring(0, lastIndex);
+						lastIndex--;
 					}
-					if (temp_len >= 0 && tmp_str.Length > 0 && tmp_str[temp_len]=='.') {
-						tmp_str = tmp_str.Substring(0, temp_len);
-						temp_len--;
+					if (lastIndex >= 0 && sizeText.Length > 0 && sizeText[lastIndex]=='.') {
+						sizeText = sizeText.Substring(0, lastIndex);
+						lastIndex--;
 					}
-					logger.Debug ("\"" + tmp_str + "\"");
-					ret = tmp_str + ' ' + names[next_size];
+					logger.Debug ("\"" + sizeText + "\"");
+					ret = sizeText + ' ' + names[next_size];
 				}
 				else {
 				
